@@ -324,8 +324,7 @@ namespace IxsaLin
 			} 
 			else 
 			{
-				// Drawn one pixel left of the aligned rectangle. DrawCustomButton is not part of
-				// this class.
+				// Drawn one pixel left of the aligned rectangle.
 				DrawCustomButton(g, m_rectButton.X - 1, m_rectButton.Y, sizeOfImg.Width, sizeOfImg.Height, colorButton, colorArrow);
 			}
 
@@ -347,6 +346,26 @@ namespace IxsaLin
 			SolidBrush brush = new SolidBrush(Enabled ? ForeColor : m_colorDisabledFG);
 			g.DrawString(Text, this.Font, brush, rcText, stringFormat);
 			brush.Dispose();
+		}
+
+		protected void DrawCustomButton(Graphics g, int x, int y, int width, int height, Color colorButton, Color colorArrow)
+		{
+			Rectangle rect = new Rectangle(x, y, width, height);
+			SolidBrush brushButton = new SolidBrush(colorButton);
+			SolidBrush brushArrow = new SolidBrush(colorArrow);
+			g.FillRectangle(brushButton, rect);
+
+			int halfw = rect.Width / 2;
+			int arrowTop = rect.Top + rect.Height / 2 - halfw / 2;
+			Point[] arrDn = new Point[] {
+				/* Left Top */ new Point(rect.Left + k_customArrowOffsetX, arrowTop),
+				/* Right Top */ new Point(rect.Right - k_customArrowOffsetX, arrowTop),
+				/* Bottom */ new Point(rect.Left + halfw, arrowTop + halfw - k_customArrowOffsetY)
+			};
+			g.FillPolygon(brushArrow, arrDn);
+
+			brushButton.Dispose();
+			brushArrow.Dispose();
 		}
 
 		protected override void OnLostFocus(System.EventArgs e)

@@ -24,6 +24,8 @@ namespace IxsaLin
 			properties.Remove("AutoCompleteCustomSource");
 			properties.Remove("AutoCompleteMode");
 			properties.Remove("AutoCompleteSource");
+			properties.Remove("RightToLeft");
+			properties.Remove("DropDownStyle");
 
 			base.PreFilterProperties(properties);
 		}

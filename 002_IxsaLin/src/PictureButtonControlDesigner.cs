@@ -18,6 +18,12 @@ namespace IxsaLin
 			properties.Remove("Text");
 			properties.Remove("AutoSize");
 			properties.Remove("FlatStyle");
+			properties.Remove("BackgroundImage");
+			properties.Remove("Image");
+			properties.Remove("ImageIndex");
+			properties.Remove("ImageList");
+			properties.Remove("RightToLeft");
+			properties.Remove("TextAlign");
 			base.PreFilterProperties(properties);
 		}
 	}

@@ -64,6 +64,18 @@ namespace IxsaLin
 
         #endregion
 
+        public UpDownPicButtonControl()
+        {
+            InitializeComponent();
+            m_edit = new UpDownTextBox();
+            m_edit.TextChanged += new System.EventHandler(this.m_edit_TextChanged);
+            this.Controls.Add(m_edit);
+            SetStyle(ControlStyles.DoubleBuffer, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint, true);
+            SetStyle(ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw, true);
+        }
+
         #region Overrides
 
         /// <summary>

@@ -519,10 +519,4 @@ namespace IxsaLin
 		}
 		#endregion Input Char Processing functions
 	}
-	#region Designer for UpDownTextBox
-	public class UpDownTextBoxControlDesigner : ControlDesigner  {
-		public UpDownTextBoxControlDesigner() {
-		}
-	}
-	#endregion Designer for UpDownTextBox
 }
