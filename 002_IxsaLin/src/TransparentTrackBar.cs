@@ -758,6 +758,34 @@ namespace IxsaLin
 			base.OnSizeChanged(e);
 		}
 		
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			Graphics g = e.Graphics;
+			if (m_rectTracker.IsEmpty)
+			{
+				// The inverse of the value mapping in OnMouseDown and OnMouseMove.
+				int nOffset = (m_MaxSide == MaximumSide.Left) ? (m_nBarMaximum - m_nTrackerValue) : (m_nTrackerValue - m_nBarMinimum);
+				int nLeft = 1 + (nOffset * (Width - m_nTrackSize - 2)) / (m_nBarMaximum - m_nBarMinimum);
+				m_rectTracker = new Rectangle(nLeft, 0, m_nTrackSize, Height);
+			}
+			// The knob follows the tracker and the knob value, whichever of them moved.
+			int nKnobLeft = m_rectTracker.Left + ((m_nKnobValue - m_nKnobMin) * (m_rectTracker.Width - m_nKnobWidth)) / (m_nKnobMax - m_nKnobMin);
+			m_rectKnob = new Rectangle(nKnobLeft, m_rectTracker.Top, m_nKnobWidth, m_rectTracker.Height);
+
+			if (m_CornerStyle == CornerStyles.Rounded)
+			{
+				g.SetClip(GetRoundedCornersPath(ClientRectangle));
+			}
+			PaintBackground(m_nBGTransparency, ClientRectangle, Enabled ? m_colorBar : m_colorBarDisabled, g);
+			PaintTracker(m_nTrackerTransparency, m_rectTracker, Enabled ? m_colorTracker : m_colorTrackerDisabled,
+				Enabled ? m_colorTrackBorder : m_colorTrackBorderDisabled, g);
+			SolidBrush brushKnob = new SolidBrush(Enabled ? m_colorKnob : m_colorKnobDisabled);
+			g.FillRectangle(brushKnob, m_rectKnob);
+			brushKnob.Dispose();
+			g.ResetClip();
+			base.OnPaint(e);
+		}
+
 		protected void PaintBackground(int nTransparency, Rectangle rectBG, Color colorBG, Graphics g)
 		{
 			// A fully Transparent colour skips drawing altogether. Other colours keep their RGB
