@@ -6,7 +6,6 @@ using System.Net.NetworkInformation;
 using Microsoft.VisualBasic;
 using System.Diagnostics;
 using System.Web.Services.Protocols;
-using RRCommunication;
 using RRHelpers;
 using System.Text.RegularExpressions;
 using System.Xml;
@@ -372,7 +371,7 @@ public class Terms : System.Windows.Forms.Form
         this.dalveMex1.ItemBorderColor = System.Drawing.Color.Black;
         this.dalveMex1.ItemBorderWidth = 1;
         this.dalveMex1.ItemInactiveColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
-        this.dalveMex1.ItemShape = IxsaLin.DalveMex.ItemShapeEnum.Bubble;
+        this.dalveMex1.ItemShape = IxsaLin.DalveMex.ItemShapeEnum.Circle;
         this.dalveMex1.Location = new System.Drawing.Point(256, 36);
         this.dalveMex1.Name = "dalveMex1";
         this.dalveMex1.NumberOfItems = 6;
@@ -509,7 +508,7 @@ public class Terms : System.Windows.Forms.Form
         this.dalveMexPIN.ItemBorderColor = System.Drawing.Color.Black;
         this.dalveMexPIN.ItemBorderWidth = 1;
         this.dalveMexPIN.ItemInactiveColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
-        this.dalveMexPIN.ItemShape = IxsaLin.DalveMex.ItemShapeEnum.Bubble;
+        this.dalveMexPIN.ItemShape = IxsaLin.DalveMex.ItemShapeEnum.Circle;
         this.dalveMexPIN.Location = new System.Drawing.Point(265, 31);
         this.dalveMexPIN.Name = "dalveMexPIN";
         this.dalveMexPIN.NumberOfItems = 6;
@@ -774,7 +773,7 @@ public class Terms : System.Windows.Forms.Form
         this.dalveMexUP.ItemBorderColor = System.Drawing.Color.Black;
         this.dalveMexUP.ItemBorderWidth = 1;
         this.dalveMexUP.ItemInactiveColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
-        this.dalveMexUP.ItemShape = IxsaLin.DalveMex.ItemShapeEnum.Bubble;
+        this.dalveMexUP.ItemShape = IxsaLin.DalveMex.ItemShapeEnum.Circle;
         this.dalveMexUP.Location = new System.Drawing.Point(123, 49);
         this.dalveMexUP.Name = "dalveMexUP";
         this.dalveMexUP.NumberOfItems = 10;

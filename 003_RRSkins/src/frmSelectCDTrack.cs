@@ -300,7 +300,7 @@ public class frmSelectCDTrack : Form
                         for (int i = 1; i <= NumTracks; i++)
                         {
                             TrackSize = CDDrive1.TrackSize(i);
-                            TrackDuration = StaticHelpers.GetDurationFromSizeForCDTrack(TrackSize);
+                            TrackDuration = StaticHelpers.GetDurationFromSizeForCDTrack((uint)TrackSize);
 
                             // Keep these in a parallel array.
                             m_Durations.Add(TrackDuration);

@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using RRHelpers;
+using CS_Ringtone_Ripper;
 
 /// <summary>
 /// Entry point; clears leftover files before opening the main form.

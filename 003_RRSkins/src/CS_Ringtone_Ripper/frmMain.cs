@@ -5,13 +5,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Soap;
-using RRAboutScreen;
+using Ringtone_Ripper;
 using RRHelpers;
 using Media;
 using System.Xml;
 using RRSkins;
 using IxsaLin;
-using RRRingtoneCreation;
+using StaticHelpers = RRHelpers.StaticHelpers;
 
 using Microsoft.Samples.AppUpdater;
 
@@ -435,7 +435,7 @@ namespace CS_Ringtone_Ripper
 			this.ddDurationX.AllowValueRollover = false;
 			this.ddDurationX.BackColor = System.Drawing.Color.White;
 			this.ddDurationX.BorderColor = System.Drawing.Color.Black;
-			this.ddDurationX.ControlType = IxsaLin.ControlTypeEx.txtAndLblMini;
+			this.ddDurationX.ControlType = IxsaLin.ControlTypeEx.DurationControl;
 			this.ddDurationX.CurrentValue = 20F;
 			this.ddDurationX.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.ddDurationX.Enabled = false;
@@ -460,7 +460,7 @@ namespace CS_Ringtone_Ripper
 			this.dtpStartTimeX.AllowValueRollover = false;
 			this.dtpStartTimeX.BackColor = System.Drawing.Color.White;
 			this.dtpStartTimeX.BorderColor = System.Drawing.Color.Black;
-			this.dtpStartTimeX.ControlType = IxsaLin.ControlTypeEx.txtAndLbl;
+			this.dtpStartTimeX.ControlType = IxsaLin.ControlTypeEx.TimeControl;
 			this.dtpStartTimeX.CurrentValue = 0F;
 			this.dtpStartTimeX.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.dtpStartTimeX.Enabled = false;
@@ -484,7 +484,7 @@ namespace CS_Ringtone_Ripper
 			// 
 			this.transparentTrackBarX.BarColor = System.Drawing.Color.Green;
 			this.transparentTrackBarX.BarColorDisabled = System.Drawing.Color.Transparent;
-			this.transparentTrackBarX.ControlCornerStyle = IxsaLin.TransparentTrackBar.CornerStyles.RoundedEdge;
+			this.transparentTrackBarX.ControlCornerStyle = IxsaLin.TransparentTrackBar.CornerStyles.Rounded;
 			this.transparentTrackBarX.Enabled = false;
 			this.transparentTrackBarX.KnobColor = System.Drawing.Color.LightBlue;
 			this.transparentTrackBarX.KnobColorDisabled = System.Drawing.Color.Gray;
@@ -494,7 +494,7 @@ namespace CS_Ringtone_Ripper
 			this.transparentTrackBarX.KnobWidth = 10;
 			this.transparentTrackBarX.Location = new System.Drawing.Point(41, 253);
 			this.transparentTrackBarX.Maximum = 3600;
-			this.transparentTrackBarX.MaximumValueSide = IxsaLin.TransparentTrackBar.MaximumSide.Bottom;
+			this.transparentTrackBarX.MaximumValueSide = IxsaLin.TransparentTrackBar.MaximumSide.Right;
 			this.transparentTrackBarX.Minimum = 0;
 			this.transparentTrackBarX.Name = "transparentTrackBarX";
 			this.transparentTrackBarX.Size = new System.Drawing.Size(471, 20);
