@@ -28,6 +28,13 @@ public class frmSelectCDTrack : Form
     private char _SeletedDrive;
 
     public RRHelpers.MessageBoxHelper MessageBoxX;
+
+    public frmSelectCDTrack()
+    {
+        InitializeComponent();
+        m_Durations = new ArrayList();
+    }
+
     protected override void Dispose(bool disposing)
     {
         base.Dispose(disposing);

@@ -102,6 +102,12 @@ namespace CS_Ringtone_Ripper
 		Point	panelBack_ptStart = new Point(0, 0);
 		#endregion
 
+		public frmMain()
+		{
+			InitializeComponent();
+			InitializeComponentEX();
+		}
+
 		#region Dispose, InitializeComponent()
 		protected override void Dispose( bool disposing )
 		{
@@ -1220,6 +1226,7 @@ namespace CS_Ringtone_Ripper
 			{
 				GlobalErrorHandler.HandleError(exc, true);
 			}
+			Timer1.Enabled = true;
 		}//Form1_Load
 
 		private void btnOptions_GotFocus(object sender, System.EventArgs e)
@@ -1399,6 +1406,7 @@ namespace CS_Ringtone_Ripper
 		private void Timer1_Tick(object sender, System.EventArgs e)
 		{
 			Timer1.Enabled = false;
+			frmAfterLoad();
 		}//Timer1_Tick
 
 		private void ShowSettingsScreen()
@@ -1515,6 +1523,11 @@ namespace CS_Ringtone_Ripper
 
 		private void InitializeComponentEX()
 		{
+			MessageBoxX = new MessageBoxHelper();
+			imageListSkins = new System.Windows.Forms.ImageList(this.components);
+			imageListSkins.ImageSize = new Size(64, 32);
+			imageListSkins.ColorDepth = ColorDepth.Depth24Bit;
+			imageSkinsPopup = new RRImageListPopup();
 		}
 
 		// ---------------------------------------------------------

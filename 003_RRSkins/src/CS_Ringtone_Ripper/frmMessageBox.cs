@@ -25,6 +25,10 @@ namespace CS_Ringtone_Ripper
         private readonly int m_nButtonsGap = 10;
 		private readonly int m_nCurrentButtonsY = 173;
 
+		public frmMessageBox()
+		{
+			InitializeComponent();
+		}
 
 		public MessageBoxIcon MessageBoxIconX 
 		{

@@ -25,6 +25,10 @@ public class frmAbout : Form
     private PictureBox pictureBox1;
     private LinkLabel linkLabelCS;
 
+    public frmAbout()
+    {
+        InitializeComponent();
+    }
     protected override void Dispose(bool disposing)
     {
         base.Dispose(disposing);

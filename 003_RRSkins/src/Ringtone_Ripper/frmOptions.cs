@@ -34,6 +34,10 @@ namespace Ringtone_Ripper
 		private bool panelBack_mouseDownFlag = false;
 		private Point panelBack_ptStart = new Point();
 
+		public frmOptions()
+		{
+			InitializeComponent();
+		}
 
 		protected override void Dispose( bool disposing )
 		{
