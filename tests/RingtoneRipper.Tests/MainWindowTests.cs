@@ -71,6 +71,26 @@ namespace RingtoneRipper.Tests
 		}
 
 		[Fact]
+		public void AboutShowsTheProgramsVersion()
+		{
+			AppHost.FreshUser(true);
+			string version = null;
+			using (Dialogs dialogs = new Dialogs(delegate(Form f)
+			{
+				version = Ui.Field<Label>(f, "lblVersion").Text;
+				f.Close();
+				return true;
+			}))
+			{
+				frmMain main = AppHost.OpenMain();
+				Ui.Field<MenuItem>(main, "mnuAbout").PerformClick();
+				Assert.IsType<Ringtone_Ripper.frmAbout>(dialogs.Opened[0]);
+				Assert.Equal("Version 2.0.0.0", version);
+				main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void MenusAndSourceFollowTheSettings()
 		{
 			AppHost.FreshUser(true);
