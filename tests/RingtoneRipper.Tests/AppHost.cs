@@ -127,19 +127,26 @@ namespace RingtoneRipper.Tests
 					continue;
 				m_Seen.Add(form);
 				Opened.Add(form);
-				frmMessageBox box = form as frmMessageBox;
-				if (box != null)
-					Messages.Add(box.MessageX);
-				if (m_Handler != null && m_Handler(form))
-					continue;
-				if (box != null)
-					form.DialogResult = (box.MessageBoxButtonsX == MessageBoxButtons.YesNo) ? DialogResult.Yes : DialogResult.OK;
-				else
-				{
-					// Any other window, such as a plain MessageBox, is noted and closed.
-					Messages.Add(form.Text + ": " + Describe(form));
-					form.Close();
-				}
+				// Answered after the tick, so that a window the answer opens is seen by the next tick.
+				Form target = form;
+				form.BeginInvoke((MethodInvoker)delegate { Answer(target); });
+			}
+		}
+
+		void Answer(Form form)
+		{
+			frmMessageBox box = form as frmMessageBox;
+			if (box != null)
+				Messages.Add(box.MessageX);
+			if (m_Handler != null && m_Handler(form))
+				return;
+			if (box != null)
+				form.DialogResult = (box.MessageBoxButtonsX == MessageBoxButtons.YesNo) ? DialogResult.Yes : DialogResult.OK;
+			else
+			{
+				// Any other window, such as a plain MessageBox, is noted and closed.
+				Messages.Add(form.Text + ": " + Describe(form));
+				form.Close();
 			}
 		}
 
