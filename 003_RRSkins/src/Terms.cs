@@ -129,6 +129,7 @@ public class Terms : System.Windows.Forms.Form
 		// Required for Windows Form Designer support
 		//
 		InitializeComponent();
+		m_wsRR = new CS_Ringtone_Ripper.RipperSrvc.RipperRegistration();
 	}
 
 	/// <summary>

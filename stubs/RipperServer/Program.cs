@@ -1,7 +1,7 @@
 // Stand-in for the vendor's servers, which this machine cannot reach: one HttpListener program on
 // this machine that the Ringtone Ripper reaches through http_proxy. It serves the vendor hosts'
 // files from www/<host>/<path> and answers the RipperRegistration SOAP service. Billing is not
-// rebuilt: a purchase is refused unless a test has called RipperService.AcceptPurchases.
+// rebuilt: a purchase is refused unless a test has set RipperService.PurchasesAccepted.
 using System;
 using System.IO;
 using System.Threading;

@@ -16,7 +16,7 @@ namespace RipperServer
 		private HttpListener m_Listener;
 		private string m_Www;
 		private string m_Data;
-		private bool m_AcceptPurchases = false;
+		private bool m_PurchasesAccepted = false;
 		private Random m_Random = new Random();
 		private Dictionary<string, string> m_Pins = new Dictionary<string, string>();
 		private Dictionary<string, string> m_Passwords = new Dictionary<string, string>();
@@ -37,11 +37,12 @@ namespace RipperServer
 		}
 
 		/// <summary>
-		/// Makes the billing stand-in take payments; only tests call it.
+		/// Whether the billing stand-in takes payments; only tests set it.
 		/// </summary>
-		public void AcceptPurchases()
+		public bool PurchasesAccepted
 		{
-			m_AcceptPurchases = true;
+			get { return m_PurchasesAccepted; }
+			set { m_PurchasesAccepted = value; }
 		}
 
 		public void Start(int port)
@@ -151,7 +152,7 @@ namespace RipperServer
 						string expected;
 						if (!m_Pins.TryGetValue(buyer, out expected) || expected != Arg(args, "TextPinCode"))
 							return "Catch Password";
-						if (!m_AcceptPurchases)
+						if (!m_PurchasesAccepted)
 							return "Error Running Billing";
 						m_Pins.Remove(buyer);
 						string password = m_Random.Next(100000, 1000000).ToString();

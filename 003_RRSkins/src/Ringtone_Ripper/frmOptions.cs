@@ -80,6 +80,7 @@ namespace Ringtone_Ripper
             this.txtPassword.Size = new System.Drawing.Size(176, 20);
             this.txtPassword.TabIndex = 6;
             this.txtPassword.Text = "";
+            this.txtPassword.Validating += new System.ComponentModel.CancelEventHandler(this.txtPassword_Validating);
             // 
             // txtCellPhoneNumber
             // 
@@ -90,6 +91,7 @@ namespace Ringtone_Ripper
             this.txtCellPhoneNumber.Size = new System.Drawing.Size(176, 20);
             this.txtCellPhoneNumber.TabIndex = 4;
             this.txtCellPhoneNumber.Text = "";
+            this.txtCellPhoneNumber.Validating += new System.ComponentModel.CancelEventHandler(this.txtCellPhoneNumber_Validating);
             // 
             // ErrorProvider1
             // 
