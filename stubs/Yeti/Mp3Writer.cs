@@ -98,8 +98,8 @@ namespace Yeti.MMedia.Mp3
 				Yeti.Lame.LameNative.lame_set_out_samplerate(m_Lame, config.OutputSampleRate);
 			Yeti.Lame.LameNative.lame_set_num_channels(m_Lame, 2);
 			Yeti.Lame.LameNative.lame_set_mode(m_Lame, config.Format.nChannels == 1 ? MPEG_MONO : MPEG_JOINT_STEREO);
-			Yeti.Lame.LameNative.lame_set_brate(m_Lame, (int)config.Mp3Config.format.lhv1.dwBitrate);
 			Yeti.Lame.LameSettings lhv1 = config.Mp3Config.format.lhv1;
+			Yeti.Lame.LameNative.lame_set_brate(m_Lame, (int)lhv1.dwBitrate);
 			Yeti.Lame.LameNative.lame_set_quality(m_Lame, lhv1.nPreset == Yeti.Lame.LAME_QUALITY_PRESET.LQP_LOW_QUALITY ? 7 : (lhv1.nPreset == Yeti.Lame.LAME_QUALITY_PRESET.LQP_HIGH_QUALITY ? 2 : 5));
 			Yeti.Lame.LameNative.lame_set_bWriteVbrTag(m_Lame, 0);
 			if (Yeti.Lame.LameNative.lame_init_params(m_Lame) < 0)

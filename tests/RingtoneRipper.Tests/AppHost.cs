@@ -27,10 +27,7 @@ namespace RingtoneRipper.Tests
 			{
 				if (s_Server == null)
 				{
-					TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-					probe.Start();
-					int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-					probe.Stop();
+					int port = FreePort();
 					s_Work = Path.Combine(Path.GetTempPath(), "rr-tests-" + port);
 					s_Server = new RipperService(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "www"), Path.Combine(s_Work, "data"));
 					s_Server.Start(port);
@@ -44,6 +41,15 @@ namespace RingtoneRipper.Tests
 				}
 				return s_Server;
 			}
+		}
+
+		public static int FreePort()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
 		}
 
 		/// <summary>A new empty folder for a test's files.</summary>

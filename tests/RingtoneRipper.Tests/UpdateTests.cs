@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using CS_Ringtone_Ripper;
 using RipperServer;
@@ -41,10 +40,7 @@ namespace RingtoneRipper.Tests
 			File.Delete(downloaded);
 
 			RipperService updates = new RipperService(www, Path.Combine(www, "data"));
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
+			int port = AppHost.FreePort();
 			updates.Start(port);
 			IWebProxy proxy = WebRequest.DefaultWebProxy;
 			bool agree = false;
