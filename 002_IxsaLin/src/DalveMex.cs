@@ -216,6 +216,7 @@ namespace IxsaLin
 				{
 					components.Dispose();
 				}
+				m_Timer.Dispose();
 			}
 			base.Dispose( disposing );
 		}

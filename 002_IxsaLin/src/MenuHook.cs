@@ -42,7 +42,6 @@ namespace IxsaLin
 					IntPtr hDC2=m.WParam;
 					Graphics g=Graphics.FromHdc(hDC2);
 					this.DrawBorder(g);
-					Win32.ReleaseDC(m.HWnd,hDC2);
 					g.Dispose();
 					break;
 				default:

@@ -31,9 +31,7 @@ namespace IxsaLin
 		public Image ImageNormal
 		{
 			get { return m_imgNormal;  }
-			// Update only repaints regions that are already invalid, so a new value may not appear
-			// until the next Invalidate.
-			set { m_imgNormal = value; Update();  }
+			set { m_imgNormal = value; Invalidate();  }
 		}
 
 		Image m_imgOver = null;
@@ -41,7 +39,7 @@ namespace IxsaLin
 		public Image ImageOver
 		{
 			get { return m_imgOver;  }
-			set { m_imgOver = value; Update();   }
+			set { m_imgOver = value; Invalidate();   }
 		}
 
 		Image m_imgPressed = null;
@@ -49,7 +47,7 @@ namespace IxsaLin
 		public Image ImagePressed
 		{
 			get { return m_imgPressed; }
-			set { m_imgPressed = value; Update(); }
+			set { m_imgPressed = value; Invalidate(); }
 		}
 
 		Image m_imgDisabled = null;
@@ -57,7 +55,7 @@ namespace IxsaLin
 		public Image ImageDisabled
 		{
 			get { return m_imgDisabled; }
-			set { m_imgDisabled = value; Update(); }
+			set { m_imgDisabled = value; Invalidate(); }
 		}
 
 		Image m_imgDefault = null;
@@ -65,7 +63,7 @@ namespace IxsaLin
 		public Image ImageDefault
 		{
 			get { return m_imgDefault; }
-			set { m_imgDefault = value; Update(); }
+			set { m_imgDefault = value; Invalidate(); }
 		}
 
 		Color m_BackColorPressed = System.Drawing.Color.Blue;
@@ -73,7 +71,7 @@ namespace IxsaLin
 		public System.Drawing.Color BackColorPressed
 		{
 			get { return m_BackColorPressed;  }
-			set { m_BackColorPressed = value; Update();   }
+			set { m_BackColorPressed = value; Invalidate();   }
 		}
 
 		Color m_BackColorOver = System.Drawing.Color.DarkBlue;
@@ -81,7 +79,7 @@ namespace IxsaLin
 		public System.Drawing.Color BackColorOver
 		{
 			get { return m_BackColorOver;  }
-			set { m_BackColorOver = value; Update(); }
+			set { m_BackColorOver = value; Invalidate(); }
 		}
 
 		Color m_BackColorDisabled = System.Drawing.Color.Transparent;
@@ -89,7 +87,7 @@ namespace IxsaLin
 		public System.Drawing.Color BackColorDisabled
 		{
 			get { return m_BackColorDisabled;  }
-			set { m_BackColorDisabled = value; Update();  }
+			set { m_BackColorDisabled = value; Invalidate();  }
 		}
 
 		Color m_ForeColorPressed = System.Drawing.Color.Yellow;
@@ -97,7 +95,7 @@ namespace IxsaLin
 		public System.Drawing.Color ForeColorPressed
 		{
 			get { return m_ForeColorPressed;  }
-			set { m_ForeColorPressed = value; Update();  }
+			set { m_ForeColorPressed = value; Invalidate();  }
 		}
 
 		Color m_ForeColorOver = System.Drawing.Color.LightYellow;
@@ -105,7 +103,7 @@ namespace IxsaLin
 		public System.Drawing.Color ForeColorOver
 		{
 			get { return m_ForeColorOver;  }
-			set { m_ForeColorOver = value; Update();  }
+			set { m_ForeColorOver = value; Invalidate();  }
 		}
 
 		Color m_ForeColorDisabled = System.Drawing.Color.DarkGray;
@@ -113,7 +111,7 @@ namespace IxsaLin
 		public System.Drawing.Color ForeColorDisabled
 		{
 			get { return m_ForeColorDisabled;  }
-			set { m_ForeColorDisabled = value; Update(); }
+			set { m_ForeColorDisabled = value; Invalidate(); }
 		}
 
 		#region Constructor
@@ -354,6 +352,7 @@ namespace IxsaLin
 				SolidBrush frgB = new SolidBrush(foreColorToUse);
 				g.DrawString(Text, this.Font, frgB, rc, szTextFormat);
 				frgB.Dispose();
+				szTextFormat.Dispose();
 
 			}
 			else 

@@ -51,7 +51,7 @@ namespace IxsaLin
 		public Color ColorBorder
 		{
 			get { return m_colorBorder; }
-			set	{ m_colorBorder = value; Update(); }
+			set	{ m_colorBorder = value; Invalidate(); }
 		}
 
 		Color m_colorSelectedBG = Color.Black;
@@ -59,7 +59,7 @@ namespace IxsaLin
 		public Color ColorBackgroundSelected
 		{
 			get { return m_colorSelectedBG; }
-			set	{ m_colorSelectedBG = value; Update(); }
+			set	{ m_colorSelectedBG = value; Invalidate(); }
 		}
 
 		Color m_colorSelectedFG = Color.White;
@@ -67,7 +67,7 @@ namespace IxsaLin
 		public Color ColorTextSelected
 		{
 			get { return m_colorSelectedFG; }
-			set	{ m_colorSelectedFG = value; Update(); }
+			set	{ m_colorSelectedFG = value; Invalidate(); }
 		}
 
 		Color m_colorDisabledFG = Color.Gray;
@@ -75,7 +75,7 @@ namespace IxsaLin
 		public Color ColorForegroundDisabled
 		{
 			get { return m_colorDisabledFG; }
-			set	{ m_colorDisabledFG = value; Update(); }
+			set	{ m_colorDisabledFG = value; Invalidate(); }
 		}
 
 
@@ -84,7 +84,7 @@ namespace IxsaLin
 		public Image ImageNormal
 		{
 			get { return m_imgNormal; }
-			set	{ m_imgNormal = value; Update(); }
+			set	{ m_imgNormal = value; Invalidate(); }
 		}
 
 		Image m_imgOver = null;
@@ -92,7 +92,7 @@ namespace IxsaLin
 		public Image ImageOver
 		{
 			get { return m_imgOver; }
-			set	{ m_imgOver = value; Update(); }
+			set	{ m_imgOver = value; Invalidate(); }
 		}
 
 		Image m_imgPressed = null;
@@ -100,7 +100,7 @@ namespace IxsaLin
 		public Image ImagePressed
 		{
 			get { return m_imgPressed; }
-			set { m_imgPressed = value; Update(); }
+			set { m_imgPressed = value; Invalidate(); }
 		}
 
 		Image m_imgDisabled = null;
@@ -108,7 +108,7 @@ namespace IxsaLin
 		public Image ImageDisabled
 		{
 			get { return m_imgDisabled; }
-			set { m_imgDisabled = value; Update(); }
+			set { m_imgDisabled = value; Invalidate(); }
 		}
 
 		#endregion
@@ -346,6 +346,7 @@ namespace IxsaLin
 			SolidBrush brush = new SolidBrush(Enabled ? ForeColor : m_colorDisabledFG);
 			g.DrawString(Text, this.Font, brush, rcText, stringFormat);
 			brush.Dispose();
+			stringFormat.Dispose();
 		}
 
 		protected void DrawCustomButton(Graphics g, int x, int y, int width, int height, Color colorButton, Color colorArrow)

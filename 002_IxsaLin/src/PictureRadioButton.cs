@@ -43,7 +43,7 @@ namespace IxsaLin
 			set
 			{
 				this.m_imgNormalChecked = value;
-				this.Update();
+				this.Invalidate();
 			}
 		}
 
@@ -56,7 +56,7 @@ namespace IxsaLin
 			set
 			{
 				this.m_imgOverChecked = value;
-				this.Update();
+				this.Invalidate();
 			}
 		}
 
@@ -69,7 +69,7 @@ namespace IxsaLin
 			set
 			{
 				this.m_imgDisabledChecked = value;
-				this.Update();
+				this.Invalidate();
 			}
 		}
 
@@ -81,7 +81,7 @@ namespace IxsaLin
 			set
 			{
 				this.m_imgNormalUnChecked = value;
-				this.Update();
+				this.Invalidate();
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace IxsaLin
 			set
 			{
 				this.m_imgOverUnChecked = value;
-				this.Update();
+				this.Invalidate();
 			}
 		}
 
@@ -107,7 +107,7 @@ namespace IxsaLin
 			set
 			{
 				this.m_imgDisabledUnChecked = value;
-				this.Update();
+				this.Invalidate();
 			}
 		}
 

@@ -29,7 +29,7 @@ namespace IxsaLin
 		private Hashtable _menuitems;
 		private readonly int k_PopupItemHeight=20;
 		private readonly int k_MenuBarItemHeight=16;
-		private readonly int k_MexuWidthsExtraSpace=35;
+		private readonly int k_MexuWidthsExtraSpace=41;
 		private const int WH_CALLWNDPROC=4;
 		private const int HC_ACTION=0;
 		private const int WM_CREATE=1;
@@ -69,6 +69,7 @@ namespace IxsaLin
 				{
 					components.Dispose();
 				}
+				OwnerForm=null;
 			}
 			base.Dispose( disposing );
 		}
@@ -122,7 +123,9 @@ namespace IxsaLin
 				text+=GetShortcutString((Keys)item.Shortcut);
 			}
 			// Default items are measured in bold because DrawItem draws them bold.
-			float width=e.Graphics.MeasureString(text,item.DefaultItem?new Font(SystemInformation.MenuFont,FontStyle.Bold):SystemInformation.MenuFont,PointF.Empty,fmt).Width;
+			Font fnt=item.DefaultItem?new Font(SystemInformation.MenuFont,FontStyle.Bold):SystemInformation.MenuFont;
+			float width=e.Graphics.MeasureString(text,fnt,PointF.Empty,fmt).Width;
+			if (item.DefaultItem) fnt.Dispose();
 			//элемент в главном меню?
 			if (item.Parent==item.Parent.GetMainMenu()) {
 				e.ItemHeight=k_MenuBarItemHeight;
@@ -131,8 +134,8 @@ namespace IxsaLin
 			}
 			//высота всех элементов (для каждого элемента свой MeasureItem event)
 			e.ItemHeight=k_PopupItemHeight;
-			// The extra 35 px cover the 20 px glyph column, the 5 px text gap and the shortcut
-			// margin. For example, 60 px of text gives a width of 95.
+			// The extra 41 px cover the 20 px glyph column, the 5 px text gap and the 16 px
+			// shortcut margin. For example, 60 px of text gives a width of 101.
 			e.ItemWidth=(int)width+k_MexuWidthsExtraSpace;
 
 		}
@@ -273,6 +276,7 @@ namespace IxsaLin
 				e.Graphics.DrawString(shortcutstr,fnt,txtbr2,inf.Rct.Right-(int)sct.Width-16,inf.Rct.Y+(inf.Rct.Height-(int)sct.Height)/2);
 			}
 			txtbr2.Dispose();
+			if (inf.Item.DefaultItem) fnt.Dispose();
 			#endregion
 		}
 
@@ -332,6 +336,8 @@ namespace IxsaLin
 					minf.NewStyle=true;
 				}
 				control.OwnerDraw=true;
+				control.MeasureItem-=new MeasureItemEventHandler(this.control_MeasureItem);
+				control.DrawItem-=new DrawItemEventHandler(this.control_DrawItem);
 				control.MeasureItem+=new MeasureItemEventHandler(this.control_MeasureItem);
 				control.DrawItem+=new DrawItemEventHandler(this.control_DrawItem);
 			}
@@ -420,9 +426,9 @@ namespace IxsaLin
 						}
 						break;
 					case WM_DESTROY: //форма закрывается?
-						// Unhooks when the owner form's own window is destroyed. Other windows on
-						// the thread are ignored.
-						if (cwp.hwnd==_owner.Handle) {
+						// Unhooks when the owner form's own window is destroyed for good, not when
+						// it is recreated. Other windows on the thread are ignored.
+						if (cwp.hwnd==_owner.Handle && !_owner.RecreatingHandle) {
 							//отцепись
 							if (this._hook!=IntPtr.Zero) {
 								Win32.UnhookWindowsHookEx(_hook);
@@ -462,7 +468,7 @@ namespace IxsaLin
 
 		[Category("Colors")]
 		[Description("Sets or gets the item text color when item selected")]
-		[DefaultValue(typeof(Color),"255,255,0")]
+		[DefaultValue(typeof(Color),"255,255,255")]
 		public Color TextColorHover
 		{
 			get
@@ -492,7 +498,7 @@ namespace IxsaLin
 
 		[Category("Colors")]
 		[Description("Sets or gets the menu back color")]
-		[DefaultValue(typeof(Color),"51,51,51")]
+		[DefaultValue(typeof(Color),"169,169,169")]
 		public Color BackColor
 		{
 			get

@@ -613,8 +613,8 @@ namespace IxsaLin
 					}
 					m_rectTracker.Offset(nMove, 0);
 					// Uses the same mapping as the click path. If Width-TrackSize-2 is zero, this
-					// throws divide-by-zero. The empty catch swallows it, and finally still adds
-					// the minimum.
+					// throws divide-by-zero. The catch then keeps the original value, to which
+					// finally adds the minimum back.
 					m_nTrackerValue = ((m_rectTracker.X - 1) * (m_nBarMaximum - m_nBarMinimum)) / (Width - m_nTrackSize - 2);
 					if (m_MaxSide == MaximumSide.Left)
 					{
@@ -623,6 +623,7 @@ namespace IxsaLin
 				}
 				catch (Exception)
 				{
+					m_nTrackerValue = nOriginalValue - m_nBarMinimum;
 				}
 				finally
 				{

@@ -14,6 +14,7 @@ namespace IxsaLin
 			properties.Remove("RightToLeft");
 			properties.Remove("Text");
 			properties.Remove("BackgroundImage");
+			base.PreFilterProperties(properties);
 		}
 	}
 
@@ -26,6 +27,7 @@ namespace IxsaLin
 		{
 			properties.Remove("RightToLeft");
 			properties.Remove("Text");
+			base.PreFilterProperties(properties);
 		}
 	}
 }

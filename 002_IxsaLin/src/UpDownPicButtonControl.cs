@@ -115,7 +115,8 @@ namespace IxsaLin
         protected override void OnMouseMove(MouseEventArgs e)
         {
             // Hover tracking happens only in Normal or hover states. While an arrow is pressed,
-            // moving the mouse changes neither the state nor the hit rectangles.
+            // moving the mouse changes neither the state nor the hit rectangles, but the
+            // MouseMove event is still raised.
             if (m_state == UpDownButtonState.Normal ||
                 m_state == UpDownButtonState.DownArrowOver ||
                 m_state == UpDownButtonState.UpArrowOver)
@@ -138,7 +139,7 @@ namespace IxsaLin
                 {
                     if (m_state != UpDownButtonState.DownArrowOver)
                     {
-                        if (m_imgUpArrowOver != null || m_imgUpDownNormal == null)
+                        if (m_imgDownArrowOver != null || m_imgUpDownNormal == null)
                         {
                             m_state = UpDownButtonState.DownArrowOver;
                             this.Invalidate();
@@ -150,8 +151,8 @@ namespace IxsaLin
                     m_state = UpDownButtonState.Normal;
                     this.Invalidate();
                 }
-                base.OnMouseMove(e);
             }
+            base.OnMouseMove(e);
         }
 
         /// <summary>
@@ -438,7 +439,7 @@ namespace IxsaLin
             get{return m_edit.ControlType;}
             set{
                 this.m_edit.ControlType = value;
-                base.Update();
+                base.Invalidate();
             }
         }
         private float m_oldDuration;
@@ -522,7 +523,7 @@ namespace IxsaLin
             set
             {
                 m_imgUpDownNormal = value;
-                base.Update();
+                base.Invalidate();
             }
         }
 
@@ -533,7 +534,7 @@ namespace IxsaLin
             set
             {
                 m_imgUpArrowPressed = value;
-                base.Update();
+                base.Invalidate();
             }
         }
 
@@ -544,7 +545,7 @@ namespace IxsaLin
             set
             {
                 m_imgDownArrowPressed = value;
-                base.Update();
+                base.Invalidate();
             }
         }
 
@@ -555,7 +556,7 @@ namespace IxsaLin
             set
             {
                 m_imgUpArrowOver = value;
-                base.Update();
+                base.Invalidate();
             }
         }
 
@@ -566,7 +567,7 @@ namespace IxsaLin
             set
             {
                 m_imgDownArrowOver = value;
-                base.Update();
+                base.Invalidate();
             }
         }
 
@@ -576,7 +577,7 @@ namespace IxsaLin
             get{return m_imgUpDownDisabled;}
             set{
                 m_imgUpDownDisabled = value;
-                base.Update();
+                base.Invalidate();
             }
         }
 

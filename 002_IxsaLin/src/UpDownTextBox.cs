@@ -4,6 +4,7 @@ using System.Windows.Forms.Design;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Text;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace IxsaLin
@@ -226,7 +227,7 @@ namespace IxsaLin
 		/// </summary>
 		private string GetFormatedDuration(float fVal) {
 			// Always one decimal place, so 3 shows as "3.0" and 2.25 is rounded to one digit.
-			return String.Format("{0:0.0}", fVal);
+			return String.Format(CultureInfo.InvariantCulture, "{0:0.0}", fVal);
 		}
 		#endregion Dll Methods
 		#region Input Key Processing functions
@@ -319,7 +320,7 @@ namespace IxsaLin
 			}
 			// In time mode, characters are zeroed rather than removed so the mm:ss width never
 			// changes; the separator is kept.
-			if(base.SelectionLength > 1) {
+			if(base.SelectionLength > 0) {
 				int iSelStart = base.SelectionStart;
 				System.Text.StringBuilder strb = new System.Text.StringBuilder();
 				for(int i = 0; i < Text.Length; i++) {
@@ -364,7 +365,7 @@ namespace IxsaLin
 				try {
 					// Text that cannot be parsed resets the value to zero rather than keeping the
 					// old value.
-					m_fCurrent = Convert.ToSingle(Text);
+					m_fCurrent = Convert.ToSingle(Text, CultureInfo.InvariantCulture);
 				}
 				catch (Exception) {
 					m_fCurrent = 0;					
@@ -385,7 +386,7 @@ namespace IxsaLin
 				// 2 = 5.
 				int iMaxLeng = System.Convert.ToString((int)m_fMax).Length;
 				int iMinInc = 0;
-				string strInc = Convert.ToString(m_fInc);
+				string strInc = Convert.ToString(m_fInc, CultureInfo.InvariantCulture);
 				int iIndex = strInc.IndexOf(m_chSeparator);
 				if(iIndex >= 0) {
 					iMinInc = strInc.Substring(iIndex).Length;
@@ -399,7 +400,7 @@ namespace IxsaLin
 			float fVal;
 			if(m_ControlTypeEx == ControlTypeEx.DurationControl) {
 				try {
-					fVal = Convert.ToSingle(strProposed);
+					fVal = Convert.ToSingle(strProposed, CultureInfo.InvariantCulture);
 					if(fVal >= m_fMin && fVal <= m_fMax) {
 						strFormated = GetFormatedDuration(fVal);
 						return true;
@@ -468,8 +469,9 @@ namespace IxsaLin
 			string strTextFront = (iStart > 0) ? Text.Substring(0, iStart): "";
 			string strTextBack = (iStop < Text.Length) ? Text.Substring(iStop): "";
 			string strFormated = "";
-			// Digits normally replace the character at the caret; only an insertion before the
-			// duration separator that stays within the allowed length is a true insert.
+			// Digits normally replace the selection, or the character at the caret; only an
+			// insertion before the duration separator that stays within the allowed length is a
+			// true insert.
 			bool bWillOverWrite = true;
 			if(m_ControlTypeEx == ControlTypeEx.DurationControl) {
 				if(base.SelectionLength == 0) {
@@ -486,7 +488,10 @@ namespace IxsaLin
 				return;
 			}
 			if(bWillOverWrite) {
-				if(strTextBack.Length > 0) {
+				if(iSelLeng > 0) {
+					strProposed = String.Format("{0}{1}{2}", strTextFront, e.KeyChar, strTextBack);
+				}
+				else if(strTextBack.Length > 0) {
 					strProposed = String.Format("{0}{1}{2}", strTextFront, e.KeyChar, strTextBack.Substring(1));			
 				}
 				else if(strTextFront.Length > 1) {

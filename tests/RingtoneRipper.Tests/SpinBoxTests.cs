@@ -39,19 +39,47 @@ namespace RingtoneRipper.Tests
 			edit.SelectionStart = 0;
 			Ui.Type(edit, "x7");
 			Assert.Equal("02:05", edit.Text);
+			// A selected digit is what a digit replaces and Backspace zeroes, the first one too.
+			edit.Select(1, 1);
+			Ui.Type(edit, "3");
+			Assert.Equal("03:05", edit.Text);
+			edit.Select(1, 1);
+			Ui.Key(edit, Keys.Back);
+			Assert.Equal("00:05", edit.Text);
+			edit.Select(0, 1);
+			Ui.Key(edit, Keys.Back);
+			Assert.Equal("00:05", edit.Text);
 		}
 
 		[Fact]
 		public void TypingADurationKeepsOneDecimal()
 		{
-			UpDownPicButtonControl box = NewBox(ControlTypeEx.DurationControl, 1, 30, 1);
-			box.CurrentValue = 5;
-			UpDownTextBox edit = Ui.Field<UpDownTextBox>(box, "m_edit");
-			Assert.Equal("5.0", edit.Text);
-			edit.SelectionStart = 0;
-			Ui.Type(edit, "2");
-			Assert.Equal("2.0", edit.Text);
-			Assert.Equal(2f, box.CurrentValue);
+			// The decimal point is the same whatever the user's culture.
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				UpDownPicButtonControl box = NewBox(ControlTypeEx.DurationControl, 1, 30, 1);
+				box.CurrentValue = 5;
+				UpDownTextBox edit = Ui.Field<UpDownTextBox>(box, "m_edit");
+				Assert.Equal("5.0", edit.Text);
+				edit.SelectionStart = 0;
+				Ui.Type(edit, "2");
+				Assert.Equal("2.0", edit.Text);
+				Assert.Equal(2f, box.CurrentValue);
+				// A selected digit is replaced, the last one too.
+				edit.Select(0, 1);
+				Ui.Type(edit, "3");
+				Assert.Equal("3.0", edit.Text);
+				edit.Select(2, 1);
+				Ui.Type(edit, "5");
+				Assert.Equal("3.5", edit.Text);
+				Assert.Equal(3.5f, box.CurrentValue);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]
