@@ -71,6 +71,41 @@ namespace RingtoneRipper.Tests
 		}
 
 		[Fact]
+		public void ASkinsAttributesAreReadInAnyOrder()
+		{
+			RRHelpers.ResourceRetriever resources = new RRHelpers.ResourceRetriever(RRHelpers.StaticHelpers.GetSkinResourceFileWithPath());
+			System.Xml.XmlDocument xml = resources.LoadXML("Skins.xml");
+			System.Xml.XmlElement blue = (System.Xml.XmlElement)xml.SelectSingleNode("/skins/Skin[@ID='Blue']");
+			blue.Attributes.Append(blue.Attributes.Remove(blue.Attributes["ID"]));
+			RRSkins.SkinHelper skins = new RRSkins.SkinHelper(xml);
+			Assert.True(skins.LoadAllForms("Blue"));
+			Assert.Equal("1", skins.Skin.Default);
+			Assert.True(skins.Skin.IsValid());
+		}
+
+		[Fact]
+		public void MessageBoxesShowTheTitleAndTheirButtonsBelowTheText()
+		{
+			string title = null;
+			bool below = false;
+			using (new Dialogs(delegate(Form f)
+			{
+				title = f.Text;
+				Ui.Call(f, "SetupButtons");
+				below = Ui.Field<PictureButton>(f, "buttonYesX").Top >= Ui.Field<TextBox>(f, "textBoxMessage").Bottom;
+				f.DialogResult = DialogResult.No;
+				return true;
+			}))
+			{
+				RRHelpers.MessageBoxHelper box = new RRHelpers.MessageBoxHelper();
+				box.SetSkin("Blue");
+				Assert.Equal(DialogResult.No, box.Show("Replace the file?", "Ringtone Ripper", MessageBoxButtons.YesNo));
+			}
+			Assert.Equal("Ringtone Ripper", title);
+			Assert.True(below);
+		}
+
+		[Fact]
 		public void AboutShowsTheProgramsVersion()
 		{
 			AppHost.FreshUser(true);

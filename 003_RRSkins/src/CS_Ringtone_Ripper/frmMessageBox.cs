@@ -23,7 +23,7 @@ namespace CS_Ringtone_Ripper
         private string m_Message = "";
 
         private readonly int m_nButtonsGap = 10;
-		private readonly int m_nCurrentButtonsY = 173;
+		private readonly int m_nCurrentButtonsY = 203;
 
 		public frmMessageBox()
 		{
@@ -419,7 +419,7 @@ namespace CS_Ringtone_Ripper
 			
 			// With no border, Width equals the client width of 320, so the centre is 160.
 			int nFormHalfWidth = this.Width / 2;
-			// This row replaces the designer's y of 203 for every visible button.
+			// Every visible button sits on the designer's row, below the message text.
 			int nButtonsY = m_nCurrentButtonsY;
 
 			switch (this.MessageBoxButtonsX)
@@ -561,9 +561,11 @@ namespace CS_Ringtone_Ripper
 					break;
 			}
 			
+			if (pictureBox1.Image != null)
+				pictureBox1.Image.Dispose();
 			if (m_iconImage != null)
 			{
-				// A new bitmap is made on every activation.
+				// A new bitmap is made on every activation; the previous one is released above.
 				pictureBox1.Image = m_iconImage.ToBitmap();
 			}
 			else

@@ -63,6 +63,7 @@ namespace RRHelpers
 				return MessageBox.Show(strMessage, strTitle, mbButtons, mbIcon);
 			
 			form.MessageX = strMessage;
+			form.Text = strTitle;
 			form.MessageBoxButtonsX = mbButtons;
 			form.MessageBoxIconX = mbIcon;
 			return form.ShowDialog();
@@ -74,6 +75,7 @@ namespace RRHelpers
 				return MessageBox.Show(strMessage, strTitle, mbButtons);
 
 			form.MessageX = strMessage;
+			form.Text = strTitle;
 			form.MessageBoxButtonsX = mbButtons;
 			// set default icon
 			form.MessageBoxIconX = MessageBoxIcon.Information;
@@ -86,6 +88,7 @@ namespace RRHelpers
 				return MessageBox.Show(strMessage, strTitle);
 
 			form.MessageX = strMessage;
+			form.Text = strTitle;
 			// Set default button - OK
 			form.MessageBoxButtonsX = MessageBoxButtons.OK;
 			// set default icon

@@ -198,6 +198,7 @@ namespace RRSkins
                 // The ID is recorded as soon as a match is found, before anything else is read, so
                 // it stays set even if a later move fails and the loop breaks.
                 m_Skin.ID = strSkinID;
+                m_Skin.Default = m_Skin.Name = m_Skin.SkinLogoPicture = "";
                 
                 // From the ID attribute, MoveToParent reaches the Skin element.
                 // MoveToFirstAttribute then has at least the ID attribute to land on.
@@ -206,7 +207,7 @@ namespace RRSkins
                     break;
                 }
                 
-                while (xnavCurr.MoveToNextAttribute())
+                do
                 {
                     if (xnavCurr.Name == "Default")
                     {
@@ -220,7 +221,7 @@ namespace RRSkins
                     {
                         m_Skin.SkinLogoPicture = xnavCurr.Value;
                     }
-                }
+                } while (xnavCurr.MoveToNextAttribute());
                 
                 // When MoveToNextAttribute returns false, the navigator stays on the last
                 // attribute, so MoveToParent returns to the Skin element before its children are
@@ -376,13 +377,14 @@ namespace RRSkins
                 }
 
                 m_Skin.ID = strSkinID;
+                m_Skin.Default = m_Skin.Name = m_Skin.SkinLogoPicture = "";
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstAttribute())
                 {
                     break;
                 }
 
-                while (xnavCurr.MoveToNextAttribute())
+                do
                 {
                     if (xnavCurr.Name == "Default")
                     {
@@ -396,7 +398,7 @@ namespace RRSkins
                     {
                         m_Skin.SkinLogoPicture = xnavCurr.Value;
                     }
-                }
+                } while (xnavCurr.MoveToNextAttribute());
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstChild())
                 {
@@ -483,13 +485,14 @@ namespace RRSkins
                 }
 
                 m_Skin.ID = strSkinID;
+                m_Skin.Default = m_Skin.Name = m_Skin.SkinLogoPicture = "";
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstAttribute())
                 {
                     break;
                 }
 
-                while (xnavCurr.MoveToNextAttribute())
+                do
                 {
                     if (xnavCurr.Name == "Default")
                     {
@@ -503,7 +506,7 @@ namespace RRSkins
                     {
                         m_Skin.SkinLogoPicture = xnavCurr.Value;
                     }
-                }
+                } while (xnavCurr.MoveToNextAttribute());
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstChild())
                 {
@@ -588,13 +591,14 @@ namespace RRSkins
                 }
 
                 m_Skin.ID = strSkinID;
+                m_Skin.Default = m_Skin.Name = m_Skin.SkinLogoPicture = "";
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstAttribute())
                 {
                     break;
                 }
 
-                while (xnavCurr.MoveToNextAttribute())
+                do
                 {
                     if (xnavCurr.Name == "Default")
                     {
@@ -608,7 +612,7 @@ namespace RRSkins
                     {
                         m_Skin.SkinLogoPicture = xnavCurr.Value;
                     }
-                }
+                } while (xnavCurr.MoveToNextAttribute());
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstChild())
                 {
@@ -689,13 +693,14 @@ namespace RRSkins
                 }
 
                 m_Skin.ID = strSkinID;
+                m_Skin.Default = m_Skin.Name = m_Skin.SkinLogoPicture = "";
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstAttribute())
                 {
                     break;
                 }
 
-                while (xnavCurr.MoveToNextAttribute())
+                do
                 {
                     if (xnavCurr.Name == "Default")
                     {
@@ -709,7 +714,7 @@ namespace RRSkins
                     {
                         m_Skin.SkinLogoPicture = xnavCurr.Value;
                     }
-                }
+                } while (xnavCurr.MoveToNextAttribute());
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstChild())
                 {
@@ -782,13 +787,14 @@ namespace RRSkins
                 }
 
                 m_Skin.ID = strSkinID;
+                m_Skin.Default = m_Skin.Name = m_Skin.SkinLogoPicture = "";
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstAttribute())
                 {
                     break;
                 }
 
-                while (xnavCurr.MoveToNextAttribute())
+                do
                 {
                     if (xnavCurr.Name == "Default")
                     {
@@ -802,7 +808,7 @@ namespace RRSkins
                     {
                         m_Skin.SkinLogoPicture = xnavCurr.Value;
                     }
-                }
+                } while (xnavCurr.MoveToNextAttribute());
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstChild())
                 {
@@ -880,13 +886,14 @@ namespace RRSkins
                 }
 
                 m_Skin.ID = strSkinID;
+                m_Skin.Default = m_Skin.Name = m_Skin.SkinLogoPicture = "";
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstAttribute())
                 {
                     break;
                 }
 
-                while (xnavCurr.MoveToNextAttribute())
+                do
                 {
                     if (xnavCurr.Name == "Default")
                     {
@@ -900,7 +907,7 @@ namespace RRSkins
                     {
                         m_Skin.SkinLogoPicture = xnavCurr.Value;
                     }
-                }
+                } while (xnavCurr.MoveToNextAttribute());
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstChild())
                 {
@@ -1001,13 +1008,14 @@ namespace RRSkins
                 }
 
                 m_Skin.ID = strSkinID;
+                m_Skin.Default = m_Skin.Name = m_Skin.SkinLogoPicture = "";
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstAttribute())
                 {
                     break;
                 }
 
-                while (xnavCurr.MoveToNextAttribute())
+                do
                 {
                     if (xnavCurr.Name == "Default")
                     {
@@ -1021,7 +1029,7 @@ namespace RRSkins
                     {
                         m_Skin.SkinLogoPicture = xnavCurr.Value;
                     }
-                }
+                } while (xnavCurr.MoveToNextAttribute());
 
                 if (!xnavCurr.MoveToParent() || !xnavCurr.MoveToFirstChild())
                 {
