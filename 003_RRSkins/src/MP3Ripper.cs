@@ -44,13 +44,12 @@ internal class MP3Ripper
 							DateTime dStartTm = DateTime.Now;
 							try {
 								Yeti.MMedia.Mp3.Mp3WriterConfig config = new Yeti.MMedia.Mp3.Mp3WriterConfig();
-								// nChannels is set to 2 and then to 1 below; the later value, mono
-								// at 64 kbps low-quality preset, is the one used.
-								config.Format.wBitsPerSample = 64;
+								// Format describes the CD's PCM, 16-bit stereo; it is encoded at 64
+								// kbps with the low-quality preset.
+								config.Format.wBitsPerSample = 16;
 								config.Format.nChannels = 2;
 								config.Mp3Config.format.lhv1.nPreset = Yeti.Lame.LAME_QUALITY_PRESET.LQP_LOW_QUALITY;
 								config.Mp3Config.format.lhv1.dwBitrate = 64;
-								config.Format.nChannels =1;
 
 								// The FileStream is created with FileMode.Create, so an existing
 								// ringtone with the same name is overwritten.

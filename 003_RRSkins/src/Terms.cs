@@ -1022,7 +1022,7 @@ public class Terms : System.Windows.Forms.Form
 	{
 		Interaction.SaveSetting("Ringtone Ripper", "Settings", "cellphonenumber", MobileNumber);
 
-		Interaction.SaveSetting("Ringtone Ripper", "Settings", "pwd", password);
+		UserSettings.pwd = password;
 	}
 
 	private void lnkTerms_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
@@ -1474,6 +1474,7 @@ public class Terms : System.Windows.Forms.Form
         catch (Exception ex)
         {
             string ErrMsg = ex.Message;
+            Result = 1;
         }
 
         SetResultProcUP(Result);

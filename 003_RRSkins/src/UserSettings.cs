@@ -1,10 +1,13 @@
 using System;
+using System.Security.Cryptography;
+using System.Text;
 using Microsoft.VisualBasic;
 
 /// <summary>
 /// Account settings stored through VB SaveSetting/GetSetting under the "Ringtone Ripper" app name.
 /// Getters fall back to the "GaldaVio" and then "Planet Ringtone" app names, copy any value found
-/// into "Ringtone Ripper" and delete the old entries.
+/// into "Ringtone Ripper" and delete the old entries. The password is stored encrypted for the
+/// current user.
 /// </summary>
 public class UserSettings
 {
@@ -41,9 +44,7 @@ public class UserSettings
 						funReturn2 = System.Convert.ToBoolean(Interaction.GetSetting("Planet Ringtone", "Settings", "SetingsDisplayed", ""));
 						Interaction.SaveSetting("Ringtone Ripper", "Settings", "SetingsDisplayed", System.Convert.ToString(funReturn2));
 						Interaction.DeleteSetting("Planet Ringtone", "Settings", "SetingsDisplayed");
-						// The migrated value is saved, but this first read still returns false;
-						// only later reads return it.
-						return false;
+						return funReturn2;
 					}
 				}
 				else {
@@ -52,7 +53,7 @@ public class UserSettings
 					tempstr = System.Convert.ToString(Interaction.GetSetting("GaldaVio", "Settings", "SetingsDisplayed", ""));
 					funReturn2 = System.Convert.ToBoolean(tempstr);
 					Interaction.SaveSetting("Ringtone Ripper", "Settings", "SetingsDisplayed", System.Convert.ToString(funReturn2));
-					Interaction.DeleteSetting("Planet Ringtone", "Settings", "SetingsDisplayed");
+					if (Interaction.GetSetting("Planet Ringtone", "Settings", "SetingsDisplayed", "") != "") Interaction.DeleteSetting("Planet Ringtone", "Settings", "SetingsDisplayed");
 					Interaction.DeleteSetting("GaldaVio", "Settings", "SetingsDisplayed");
 					return System.Convert.ToBoolean(tempstr);
 				}
@@ -89,15 +90,13 @@ public class UserSettings
 						funReturn3 = Interaction.GetSetting("Planet Ringtone", "Settings", "cellphonenumber", "");
 						Interaction.SaveSetting("Ringtone Ripper", "Settings", "cellphonenumber", funReturn3);
 						Interaction.DeleteSetting("Planet Ringtone", "Settings", "cellphonenumber");
-						// As with the other settings, the value moved from Planet Ringtone is
-						// returned only from the next read on.
-						return "";
+						return funReturn3;
 					}
 				}
 				else {
 					funReturn3 = Interaction.GetSetting("GaldaVio", "Settings", "cellphonenumber", "");
 					Interaction.SaveSetting("Ringtone Ripper", "Settings", "cellphonenumber", funReturn3);
-					Interaction.DeleteSetting("Planet Ringtone", "Settings", "cellphonenumber");
+					if (Interaction.GetSetting("Planet Ringtone", "Settings", "cellphonenumber", "") != "") Interaction.DeleteSetting("Planet Ringtone", "Settings", "cellphonenumber");
 					Interaction.DeleteSetting("GaldaVio", "Settings", "cellphonenumber");
 					return funReturn3;
 				}
@@ -112,7 +111,7 @@ public class UserSettings
 	{
 		set
 		{
-			Interaction.SaveSetting("Ringtone Ripper", "Settings", "pwd", value);
+			Interaction.SaveSetting("Ringtone Ripper", "Settings", "pwd", Protect(value));
 		}
 
 		get
@@ -131,21 +130,21 @@ public class UserSettings
 					}
 					else {
 						funReturn4 = Interaction.GetSetting("Planet Ringtone", "Settings", "pwd", "");
-						Interaction.SaveSetting("Ringtone Ripper", "Settings", "pwd", funReturn4);
+						Interaction.SaveSetting("Ringtone Ripper", "Settings", "pwd", Protect(funReturn4));
 						Interaction.DeleteSetting("Planet Ringtone", "Settings", "pwd");
-						return "";
+						return funReturn4;
 					}
 				}
 				else {
 					funReturn4 = Interaction.GetSetting("GaldaVio", "Settings", "pwd", "");
-					Interaction.SaveSetting("Ringtone Ripper", "Settings", "pwd", funReturn4);
-					Interaction.DeleteSetting("Planet Ringtone", "Settings", "pwd");
+					Interaction.SaveSetting("Ringtone Ripper", "Settings", "pwd", Protect(funReturn4));
+					if (Interaction.GetSetting("Planet Ringtone", "Settings", "pwd", "") != "") Interaction.DeleteSetting("Planet Ringtone", "Settings", "pwd");
 					Interaction.DeleteSetting("GaldaVio", "Settings", "pwd");
 					return funReturn4;
 				}
 			}
 			else {
-				return Interaction.GetSetting("Ringtone Ripper", "Settings", "pwd", "");
+				return Unprotect(Interaction.GetSetting("Ringtone Ripper", "Settings", "pwd", ""));
 			}
 		}
 	}
@@ -176,8 +175,7 @@ public class UserSettings
 						funReturn5 = System.Convert.ToInt32(Interaction.GetSetting("Planet Ringtone", "Settings", "UploadProvider", ""));
 						Interaction.SaveSetting("Ringtone Ripper", "Settings", "UploadProvider", System.Convert.ToString(funReturn5));
 						Interaction.DeleteSetting("Planet Ringtone", "Settings", "UploadProvider");
-						// Returns 3, not the migrated value, on this first read.
-						return 3;
+						return funReturn5;
 					}
 				}
 				else {
@@ -186,7 +184,7 @@ public class UserSettings
 					// again, reading it back through the getter.
 					UploadProvider = System.Convert.ToInt32(Interaction.GetSetting("GaldaVio", "Settings", "UploadProvider", ""));
 					Interaction.SaveSetting("Ringtone Ripper", "Settings", "UploadProvider", System.Convert.ToString(UploadProvider));
-					Interaction.DeleteSetting("Planet Ringtone", "Settings", "UploadProvider");
+					if (Interaction.GetSetting("Planet Ringtone", "Settings", "UploadProvider", "") != "") Interaction.DeleteSetting("Planet Ringtone", "Settings", "UploadProvider");
 					Interaction.DeleteSetting("GaldaVio", "Settings", "UploadProvider");
 					return System.Convert.ToInt32(tempstr);
 				}
@@ -194,6 +192,27 @@ public class UserSettings
 			else {
 				return System.Convert.ToInt32(Interaction.GetSetting("Ringtone Ripper", "Settings", "UploadProvider", System.Convert.ToString(3)));
 			}
+		}
+	}
+
+	/// <summary>
+	/// The password is kept encrypted for the current user; an empty one stays empty.
+	/// </summary>
+	private static string Protect(string value)
+	{
+		if (value == "")
+			return "";
+		return System.Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser));
+	}
+
+	private static string Unprotect(string value)
+	{
+		try {
+			return Encoding.UTF8.GetString(ProtectedData.Unprotect(System.Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser));
+		}
+		catch (Exception) {
+			// A password saved in plain text by an earlier version.
+			return value;
 		}
 	}
 }

@@ -313,7 +313,7 @@ public class frmSelectCDTrack : Form
                             m_Durations.Add(TrackDuration);
 
                             itmX = new ListViewItem(
-                                new string[] { i.ToString(), CDDrive1.TrackSize(i).ToString(), CDDrive1.IsAudioTrack(i) ? "audio" : "data" });
+                                new string[] { i.ToString(), TrackDuration.ToString(), CDDrive1.IsAudioTrack(i) ? "audio" : "data" });
 
                             if (CDDrive1.IsAudioTrack(i))
                             {

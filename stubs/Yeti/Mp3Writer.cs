@@ -77,9 +77,7 @@ namespace Yeti.MMedia.Mp3
 	/// </summary>
 	public class Mp3Writer
 	{
-		const int MPEG_STEREO = 0;
 		const int MPEG_JOINT_STEREO = 1;
-		const int MPEG_MONO = 3;
 		const int SamplesPerFrame = 1152;
 
 		private Stream m_Stream;
@@ -89,6 +87,8 @@ namespace Yeti.MMedia.Mp3
 
 		public Mp3Writer(Stream output, Mp3WriterConfig config)
 		{
+			if (config.Format.wBitsPerSample != 16 || config.Format.nChannels != 2)
+				throw new ArgumentException("Only 16-bit stereo PCM can be encoded.");
 			m_Stream = output;
 			m_Lame = Yeti.Lame.LameNative.lame_init();
 			if (m_Lame == IntPtr.Zero)
@@ -97,7 +97,7 @@ namespace Yeti.MMedia.Mp3
 			if (config.OutputSampleRate > 0)
 				Yeti.Lame.LameNative.lame_set_out_samplerate(m_Lame, config.OutputSampleRate);
 			Yeti.Lame.LameNative.lame_set_num_channels(m_Lame, 2);
-			Yeti.Lame.LameNative.lame_set_mode(m_Lame, config.Format.nChannels == 1 ? MPEG_MONO : MPEG_JOINT_STEREO);
+			Yeti.Lame.LameNative.lame_set_mode(m_Lame, MPEG_JOINT_STEREO);
 			Yeti.Lame.LameSettings lhv1 = config.Mp3Config.format.lhv1;
 			Yeti.Lame.LameNative.lame_set_brate(m_Lame, (int)lhv1.dwBitrate);
 			Yeti.Lame.LameNative.lame_set_quality(m_Lame, lhv1.nPreset == Yeti.Lame.LAME_QUALITY_PRESET.LQP_LOW_QUALITY ? 7 : (lhv1.nPreset == Yeti.Lame.LAME_QUALITY_PRESET.LQP_HIGH_QUALITY ? 2 : 5));

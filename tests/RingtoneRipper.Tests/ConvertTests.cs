@@ -146,7 +146,7 @@ namespace RingtoneRipper.Tests
 				Environment.SetEnvironmentVariable("RR_CD_DIR", cd);
 				main = AppHost.OpenMain();
 				Ui.Field<MenuItem>(main, "mnuSelectCdTrack").PerformClick();
-				Assert.Equal(new[] { "1 " + (2 * 44100 * 4) + " audio", "2 4 data" }, rows);
+				Assert.Equal(new[] { "1 2 audio", "2 0 data" }, rows);
 				Environment.SetEnvironmentVariable("RR_CD_DIR", Path.Combine(cd, "missing"));
 				Ui.Field<MenuItem>(main, "mnuSelectCdTrack").PerformClick();
 				Assert.False(okWithoutCd);
@@ -167,10 +167,18 @@ namespace RingtoneRipper.Tests
 				File.Delete(target);
 			Environment.SetEnvironmentVariable("RR_CD_DIR", cd);
 			frmMain main = null;
+			bool chosen = false;
 			using (Dialogs dialogs = new Dialogs(delegate(Form f)
 			{
 				if (!(f is frmSelectCDTrack))
 					return false;
+				// Once chosen, a second look at the list is cancelled.
+				if (chosen)
+				{
+					f.DialogResult = DialogResult.Cancel;
+					return true;
+				}
+				chosen = true;
 				// OK with no track says so; then the second track is chosen.
 				Ui.Call(f, "btnOK_Click", null, EventArgs.Empty);
 				Ui.Field<ListView>(f, "lvwAvailableTracks").Items[1].Selected = true;
@@ -185,6 +193,8 @@ namespace RingtoneRipper.Tests
 				Assert.Equal(5, Ui.Field<TransparentTrackBar>(main, "transparentTrackBarX").Maximum);
 				Ui.Field<UpDownPicButtonControl>(main, "dtpStartTimeX").CurrentValue = 1;
 				Ui.Field<UpDownPicButtonControl>(main, "ddDurationX").CurrentValue = 3;
+				Ui.Field<PictureButton>(main, "btnSelectMP3X").PerformClick();
+				Assert.Equal("CD Track:2", Ui.Field<TextBox>(main, "txtFileName").Text);
 				Ui.Field<PictureButton>(main, "btnConvertX").PerformClick();
 				Assert.Contains("Your ringtone has been created.", dialogs.Messages);
 				main.Dispose();

@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using CS_Ringtone_Ripper;
 using IxsaLin;
+using Microsoft.VisualBasic;
 using Xunit;
 
 namespace RingtoneRipper.Tests
@@ -121,6 +122,54 @@ namespace RingtoneRipper.Tests
 				Assert.Empty(dialogs.Messages);
 			}
 			main.Dispose();
+			// The password is not kept in plain text.
+			Assert.Equal(password, UserSettings.pwd);
+			Assert.NotEqual(password, Interaction.GetSetting("Ringtone Ripper", "Settings", "pwd", ""));
+
+			// An upload the service fails on is reported, not announced as sent.
+			string uploaded = Path.Combine(AppHost.Server.DataFolder, number, "MyTone.mp3");
+			File.Delete(uploaded);
+			Directory.CreateDirectory(uploaded);
+			using (Dialogs dialogs = new Dialogs(delegate(Form f) { return f is Terms; }))
+			{
+				main = MainWithRingtone(out ringtone);
+				Ui.Field<PictureButton>(main, "btnUploadX").PerformClick();
+				Assert.Equal(new[] { "An unknown error has occured while attempting to upload your ringtone." }, dialogs.Messages.ToArray());
+				Assert.True(main.RingtoneCreated);
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void SettingsSavedUnderTheOlderNamesAreTakenOver()
+		{
+			// Under the middle name alone, then under the oldest alone.
+			foreach (string old in new[] { "GaldaVio", "Planet Ringtone" })
+			{
+				foreach (string app in new[] { "Ringtone Ripper", "GaldaVio", "Planet Ringtone" })
+					Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\VB and VBA Program Settings\" + app, false);
+				Interaction.SaveSetting(old, "Settings", "cellphonenumber", "5551234567");
+				Interaction.SaveSetting(old, "Settings", "pwd", "secret");
+				Interaction.SaveSetting(old, "Settings", "UploadProvider", "2");
+				Interaction.SaveSetting(old, "Settings", "SetingsDisplayed", "True");
+				Assert.Equal("5551234567", UserSettings.CellPhoneNumber);
+				Assert.Equal("secret", UserSettings.pwd);
+				Assert.Equal(2, UserSettings.UploadProvider);
+				Assert.True(UserSettings.SettingsDisplayed);
+				Assert.Equal("", Interaction.GetSetting(old, "Settings", "pwd", ""));
+				Assert.NotEqual("secret", Interaction.GetSetting("Ringtone Ripper", "Settings", "pwd", ""));
+				Assert.Equal("secret", UserSettings.pwd);
+			}
+			AppHost.FreshUser(true);
+		}
+
+		[Fact]
+		public void TheSendingAnimationStopsWithItsWindow()
+		{
+			DalveMex animation = new DalveMex();
+			animation.StartAnimation();
+			animation.Dispose();
+			Assert.False(animation.AnimationRunning);
 		}
 
 		[Fact]

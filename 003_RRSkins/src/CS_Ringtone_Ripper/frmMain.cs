@@ -919,15 +919,18 @@ namespace CS_Ringtone_Ripper
 				}
 				else
 				{
-					frmSelectTrack = new frmSelectCDTrack();
+					frmSelectCDTrack frmNewTrack = new frmSelectCDTrack();
 
-					frmSelectTrack.MessageBoxX = MessageBoxX;
+					frmNewTrack.MessageBoxX = MessageBoxX;
 					this.Cursor = Cursors.WaitCursor;
-					if(frmSelectTrack.LoadFormSkin(m_strCurrentSkinID))
+					if(frmNewTrack.LoadFormSkin(m_strCurrentSkinID))
 					{
 						this.Cursor = Cursors.Default;
-						if (frmSelectTrack.ShowDialog() == DialogResult.OK)
+						if (frmNewTrack.ShowDialog() == DialogResult.OK)
 						{
+							if(frmSelectTrack != null)
+								frmSelectTrack.Dispose();
+							frmSelectTrack = frmNewTrack;
 							txtFileName.Text = "CD Track:" + frmSelectTrack.SelectedTrack;
 							dtpStartTimeX.CurrentValue = 0;
 							transparentTrackBarX.Value = 0;
@@ -946,6 +949,8 @@ namespace CS_Ringtone_Ripper
 							TrackSelected = true;
 						}
 					}
+					if(frmSelectTrack != frmNewTrack)
+						frmNewTrack.Dispose();
 					this.Cursor = Cursors.Default;
 				}
 			}//try
@@ -1121,6 +1126,7 @@ namespace CS_Ringtone_Ripper
 					}
 				}//if (result == DialogResult.OK)
 			}
+			Register.Dispose();
 			this.Cursor = Cursors.Default;
 		}//ShowRegistrationWindow
 
@@ -1172,6 +1178,7 @@ namespace CS_Ringtone_Ripper
 						catch(Exception ex)
 						{
 							Console.WriteLine(ex.ToString());
+							File.Delete(_RingToneName);
 						}
 						finally
 						{
@@ -1199,8 +1206,9 @@ namespace CS_Ringtone_Ripper
 					return false;
 				}
 			}//try
-			catch(Exception )
+			catch(Exception exc)
 			{
+				GlobalErrorHandler.HandleError(exc, true);
 				return false;
 			}//catch
 			finally
@@ -1245,7 +1253,8 @@ namespace CS_Ringtone_Ripper
 		{
 			try
 			{
-				this.CurrentSource = AvailableSources.MP3;
+				if(sender != rbMP3X || rbMP3X.Checked)
+					this.CurrentSource = AvailableSources.MP3;
 			}//try
 			catch(Exception exc)
 			{
@@ -1257,7 +1266,8 @@ namespace CS_Ringtone_Ripper
 		{
 			try
 			{
-				this.CurrentSource = AvailableSources.CDTRack;
+				if(sender != rbCDTrackX || rbCDTrackX.Checked)
+					this.CurrentSource = AvailableSources.CDTRack;
 			}//try
 			catch(Exception exc)
 			{
@@ -1321,6 +1331,7 @@ namespace CS_Ringtone_Ripper
 					this.Cursor = Cursors.Default;
 					notifyScreen.ShowDialog(this);
 				}
+				notifyScreen.Dispose();
 
 				this.Cursor = Cursors.Default;
 				AppUpdater1.RestartApp();
@@ -1399,6 +1410,7 @@ namespace CS_Ringtone_Ripper
 					Options.ShowDialog();
 					UserSettings.SettingsDisplayed = true;
 				}
+				Options.Dispose();
 				this.Cursor = Cursors.Default;
 			}
 		}//frmAfterLoad
@@ -1428,6 +1440,7 @@ namespace CS_Ringtone_Ripper
 					GlobalErrorHandler.HandleError(exc, true);
 				}//catch
 			}
+			Options.Dispose();
 			this.Cursor = Cursors.Default;
 		}//ShowSettingsScreen
 
@@ -1477,6 +1490,7 @@ namespace CS_Ringtone_Ripper
 					this.Cursor = Cursors.Default;
 					frmAbout.ShowDialog(this);
 				}
+				frmAbout.Dispose();
 			}//try
 			catch(Exception exc)
 			{

@@ -142,6 +142,7 @@ namespace RRHelpers
 				// returns false instead of throwing.
 				RegistryKey appRegKey = regKey.CreateSubKey(strKeyPath);
 				appRegKey.SetValue(KeyName, Value);
+				appRegKey.Close();
 				return true;
 			}
 			catch
@@ -166,6 +167,10 @@ namespace RRHelpers
 			catch
 			{
 				return "";
+			}
+			finally
+			{
+				appRegKey.Close();
 			}
 		}
 		

@@ -344,7 +344,7 @@ namespace Ringtone_Ripper
             UserSettings.UploadProvider = GetProviderSelctedID();
 			
 			Interaction.SaveSetting("Ringtone Ripper", "Settings", "cellphonenumber", this.txtCellPhoneNumber.Text);
-            Interaction.SaveSetting("Ringtone Ripper", "Settings", "pwd", pwd);
+            UserSettings.pwd = pwd;
         }
 		private int GetProviderSelctedID()
 		{
