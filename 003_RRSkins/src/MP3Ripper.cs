@@ -42,6 +42,7 @@ internal class MP3Ripper
 					try {
 						try {
 							DateTime dStartTm = DateTime.Now;
+							FileStream fsTarget = null;
 							try {
 								Yeti.MMedia.Mp3.Mp3WriterConfig config = new Yeti.MMedia.Mp3.Mp3WriterConfig();
 								// Format describes the CD's PCM, 16-bit stereo; it is encoded at 64
@@ -53,8 +54,10 @@ internal class MP3Ripper
 
 								// The FileStream is created with FileMode.Create, so an existing
 								// ringtone with the same name is overwritten.
-								mp3_Writer = new Mp3Writer(new FileStream(Targetfile, FileMode.Create), config);
+								mp3_Writer = new Mp3Writer(fsTarget = new FileStream(Targetfile, FileMode.Create), config);
 							} catch (Exception ex) {
+								if (fsTarget != null)
+									fsTarget.Close();
 								MessageBox.Show("Errors occured while creating the target MP3 File.", "Ringtone Ripper");
 								return;
 							}
