@@ -99,7 +99,7 @@ public class Terms : System.Windows.Forms.Form
     private System.Windows.Forms.PictureBox pictureBoxRegistration;
     private System.Windows.Forms.PictureBox pictureBoxTerms;
     private System.Windows.Forms.TextBox textBoxTerms;
-    private IxsaLin.DalveMex dalveMex1;
+    private IxsaLin.ProgressAnimation progressAnimation1;
     private System.Windows.Forms.Label labelCarriers;
     private System.Windows.Forms.Label labelTerms2;
     private System.Windows.Forms.PictureBox pictureBoxSendingToPhone;
@@ -112,9 +112,9 @@ public class Terms : System.Windows.Forms.Form
     private System.Windows.Forms.LinkLabel linkLabelACC;
     internal System.Windows.Forms.Label label8;
     internal System.Windows.Forms.Label label9;
-    private IxsaLin.DalveMex dalveMexUP;
+    private IxsaLin.ProgressAnimation progressAnimationUP;
     private IxsaLin.PictureButton buttonOKX2;
-    private IxsaLin.DalveMex dalveMexPIN;
+    private IxsaLin.ProgressAnimation progressAnimationPIN;
     internal System.Windows.Forms.LinkLabel lnkTerms;
     internal System.Windows.Forms.LinkLabel lnkBillingTerms;
     /// <summary>
@@ -165,7 +165,7 @@ public class Terms : System.Windows.Forms.Form
         this.labelTerms2 = new System.Windows.Forms.Label();
         this.lnkTerms = new System.Windows.Forms.LinkLabel();
         this.lnkBillingTerms = new System.Windows.Forms.LinkLabel();
-        this.dalveMex1 = new IxsaLin.DalveMex();
+        this.progressAnimation1 = new IxsaLin.ProgressAnimation();
         this.cmdSubmitX = new IxsaLin.PictureButton();
         this.label4 = new System.Windows.Forms.Label();
         this.label3 = new System.Windows.Forms.Label();
@@ -175,7 +175,7 @@ public class Terms : System.Windows.Forms.Form
         this.txtRegion = new System.Windows.Forms.TextBox();
         this.txtAreaCode = new System.Windows.Forms.TextBox();
         this.panel3 = new System.Windows.Forms.Panel();
-        this.dalveMexPIN = new IxsaLin.DalveMex();
+        this.progressAnimationPIN = new IxsaLin.ProgressAnimation();
         this.button1X = new IxsaLin.PictureButton();
         this.lblMessage = new System.Windows.Forms.Label();
         this.txttextpincode = new System.Windows.Forms.TextBox();
@@ -194,7 +194,7 @@ public class Terms : System.Windows.Forms.Form
         this.label5 = new System.Windows.Forms.Label();
         this.label7 = new System.Windows.Forms.Label();
         this.label2 = new System.Windows.Forms.Label();
-        this.dalveMexUP = new IxsaLin.DalveMex();
+        this.progressAnimationUP = new IxsaLin.ProgressAnimation();
         this.labelMsgSending = new System.Windows.Forms.Label();
         this.pictureBoxSendingToPhone = new System.Windows.Forms.PictureBox();
         this.pictureButtonClose = new IxsaLin.PictureButton();
@@ -297,7 +297,7 @@ public class Terms : System.Windows.Forms.Form
         this.panel2.Controls.Add(this.labelTerms2);
         this.panel2.Controls.Add(this.lnkTerms);
         this.panel2.Controls.Add(this.lnkBillingTerms);
-        this.panel2.Controls.Add(this.dalveMex1);
+        this.panel2.Controls.Add(this.progressAnimation1);
         this.panel2.Controls.Add(this.cmdSubmitX);
         this.panel2.Controls.Add(this.label4);
         this.panel2.Controls.Add(this.label3);
@@ -363,22 +363,22 @@ public class Terms : System.Windows.Forms.Form
         this.lnkBillingTerms.Visible = true;
         this.lnkBillingTerms.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkBillingTerms_LinkClicked);
         // 
-        // dalveMex1
+        // progressAnimation1
         // 
-        this.dalveMex1.AnimationSpeed = 100;
-        this.dalveMex1.BackColor = System.Drawing.Color.Transparent;
-        this.dalveMex1.Gap = 2;
-        this.dalveMex1.ItemActive = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
-        this.dalveMex1.ItemBorderColor = System.Drawing.Color.Black;
-        this.dalveMex1.ItemBorderWidth = 1;
-        this.dalveMex1.ItemInactiveColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
-        this.dalveMex1.ItemShape = IxsaLin.DalveMex.ItemShapeEnum.Circle;
-        this.dalveMex1.Location = new System.Drawing.Point(256, 36);
-        this.dalveMex1.Name = "dalveMex1";
-        this.dalveMex1.NumberOfItems = 6;
-        this.dalveMex1.Size = new System.Drawing.Size(60, 15);
-        this.dalveMex1.TabIndex = 26;
-        this.dalveMex1.Visible = false;
+        this.progressAnimation1.AnimationSpeed = 100;
+        this.progressAnimation1.BackColor = System.Drawing.Color.Transparent;
+        this.progressAnimation1.Gap = 2;
+        this.progressAnimation1.ItemActive = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
+        this.progressAnimation1.ItemBorderColor = System.Drawing.Color.Black;
+        this.progressAnimation1.ItemBorderWidth = 1;
+        this.progressAnimation1.ItemInactiveColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
+        this.progressAnimation1.ItemShape = IxsaLin.ProgressAnimation.ItemShapeEnum.Circle;
+        this.progressAnimation1.Location = new System.Drawing.Point(256, 36);
+        this.progressAnimation1.Name = "progressAnimation1";
+        this.progressAnimation1.NumberOfItems = 6;
+        this.progressAnimation1.Size = new System.Drawing.Size(60, 15);
+        this.progressAnimation1.TabIndex = 26;
+        this.progressAnimation1.Visible = false;
         // 
         // cmdSubmitX
         // 
@@ -485,7 +485,7 @@ public class Terms : System.Windows.Forms.Form
         // panel3
         // 
         this.panel3.BackColor = System.Drawing.Color.Transparent;
-        this.panel3.Controls.Add(this.dalveMexPIN);
+        this.panel3.Controls.Add(this.progressAnimationPIN);
         this.panel3.Controls.Add(this.button1X);
         this.panel3.Controls.Add(this.lblMessage);
         this.panel3.Controls.Add(this.txttextpincode);
@@ -500,22 +500,22 @@ public class Terms : System.Windows.Forms.Form
         this.panel3.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panelBack_MouseMove);
         this.panel3.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panelBack_MouseDown);
         // 
-        // dalveMexPIN
+        // progressAnimationPIN
         // 
-        this.dalveMexPIN.AnimationSpeed = 100;
-        this.dalveMexPIN.BackColor = System.Drawing.Color.Transparent;
-        this.dalveMexPIN.Gap = 2;
-        this.dalveMexPIN.ItemActive = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
-        this.dalveMexPIN.ItemBorderColor = System.Drawing.Color.Black;
-        this.dalveMexPIN.ItemBorderWidth = 1;
-        this.dalveMexPIN.ItemInactiveColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
-        this.dalveMexPIN.ItemShape = IxsaLin.DalveMex.ItemShapeEnum.Circle;
-        this.dalveMexPIN.Location = new System.Drawing.Point(265, 31);
-        this.dalveMexPIN.Name = "dalveMexPIN";
-        this.dalveMexPIN.NumberOfItems = 6;
-        this.dalveMexPIN.Size = new System.Drawing.Size(60, 15);
-        this.dalveMexPIN.TabIndex = 27;
-        this.dalveMexPIN.Visible = false;
+        this.progressAnimationPIN.AnimationSpeed = 100;
+        this.progressAnimationPIN.BackColor = System.Drawing.Color.Transparent;
+        this.progressAnimationPIN.Gap = 2;
+        this.progressAnimationPIN.ItemActive = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
+        this.progressAnimationPIN.ItemBorderColor = System.Drawing.Color.Black;
+        this.progressAnimationPIN.ItemBorderWidth = 1;
+        this.progressAnimationPIN.ItemInactiveColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
+        this.progressAnimationPIN.ItemShape = IxsaLin.ProgressAnimation.ItemShapeEnum.Circle;
+        this.progressAnimationPIN.Location = new System.Drawing.Point(265, 31);
+        this.progressAnimationPIN.Name = "progressAnimationPIN";
+        this.progressAnimationPIN.NumberOfItems = 6;
+        this.progressAnimationPIN.Size = new System.Drawing.Size(60, 15);
+        this.progressAnimationPIN.TabIndex = 27;
+        this.progressAnimationPIN.Visible = false;
         // 
         // button1X
         // 
@@ -662,7 +662,7 @@ public class Terms : System.Windows.Forms.Form
         this.panel5.Controls.Add(this.label5);
         this.panel5.Controls.Add(this.label7);
         this.panel5.Controls.Add(this.label2);
-        this.panel5.Controls.Add(this.dalveMexUP);
+        this.panel5.Controls.Add(this.progressAnimationUP);
         this.panel5.Controls.Add(this.labelMsgSending);
         this.panel5.Location = new System.Drawing.Point(0, 119);
         this.panel5.Name = "panel5";
@@ -765,22 +765,22 @@ public class Terms : System.Windows.Forms.Form
         this.label2.TabIndex = 29;
         this.label2.Text = "HAVING TROUBLES?";
         // 
-        // dalveMexUP
+        // progressAnimationUP
         // 
-        this.dalveMexUP.AnimationSpeed = 50;
-        this.dalveMexUP.BackColor = System.Drawing.Color.Transparent;
-        this.dalveMexUP.Gap = 2;
-        this.dalveMexUP.ItemActive = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
-        this.dalveMexUP.ItemBorderColor = System.Drawing.Color.Black;
-        this.dalveMexUP.ItemBorderWidth = 1;
-        this.dalveMexUP.ItemInactiveColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
-        this.dalveMexUP.ItemShape = IxsaLin.DalveMex.ItemShapeEnum.Circle;
-        this.dalveMexUP.Location = new System.Drawing.Point(123, 49);
-        this.dalveMexUP.Name = "dalveMexUP";
-        this.dalveMexUP.NumberOfItems = 10;
-        this.dalveMexUP.Size = new System.Drawing.Size(100, 15);
-        this.dalveMexUP.TabIndex = 28;
-        this.dalveMexUP.Visible = false;
+        this.progressAnimationUP.AnimationSpeed = 50;
+        this.progressAnimationUP.BackColor = System.Drawing.Color.Transparent;
+        this.progressAnimationUP.Gap = 2;
+        this.progressAnimationUP.ItemActive = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
+        this.progressAnimationUP.ItemBorderColor = System.Drawing.Color.Black;
+        this.progressAnimationUP.ItemBorderWidth = 1;
+        this.progressAnimationUP.ItemInactiveColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
+        this.progressAnimationUP.ItemShape = IxsaLin.ProgressAnimation.ItemShapeEnum.Circle;
+        this.progressAnimationUP.Location = new System.Drawing.Point(123, 49);
+        this.progressAnimationUP.Name = "progressAnimationUP";
+        this.progressAnimationUP.NumberOfItems = 10;
+        this.progressAnimationUP.Size = new System.Drawing.Size(100, 15);
+        this.progressAnimationUP.TabIndex = 28;
+        this.progressAnimationUP.Visible = false;
         // 
         // labelMsgSending
         // 
@@ -1250,8 +1250,8 @@ public class Terms : System.Windows.Forms.Form
 
 	private void SetResult(string Result)
 	{
-		dalveMex1.Visible = false;
-		dalveMex1.StopAnimation();
+		progressAnimation1.Visible = false;
+		progressAnimation1.StopAnimation();
 
 		if (Result == "#ERROR#")
 		{
@@ -1268,9 +1268,9 @@ public class Terms : System.Windows.Forms.Form
 
 	private void ExecuteWebServiceCall()
 	{
-		dalveMex1.Visible = true;
-		dalveMex1.ResetAnimation();
-		dalveMex1.StartAnimation();
+		progressAnimation1.Visible = true;
+		progressAnimation1.ResetAnimation();
+		progressAnimation1.StartAnimation();
 
 		SetMessageTextProc("CHECK YOUR PHONE NOW!\nWe're sending your pin...");
 
@@ -1376,9 +1376,9 @@ public class Terms : System.Windows.Forms.Form
     private void SetResultUP(int RRResult)
     {
         buttonOKX2.Enabled = true;
-        dalveMexUP.Visible = false;
+        progressAnimationUP.Visible = false;
 
-        dalveMexUP.StopAnimation();
+        progressAnimationUP.StopAnimation();
 
         int RS = RRResult;
 
@@ -1415,9 +1415,9 @@ public class Terms : System.Windows.Forms.Form
     {
         buttonOKX2.Enabled = false;
 
-        dalveMexUP.Visible = true;
-        dalveMexUP.ResetAnimation();
-        dalveMexUP.StartAnimation();
+        progressAnimationUP.Visible = true;
+        progressAnimationUP.ResetAnimation();
+        progressAnimationUP.StartAnimation();
 
         SetMessageTextProcUP("CHECK YOUR PHONE NOW!\nWe're sending your Ringtone...");
 
@@ -1438,8 +1438,8 @@ public class Terms : System.Windows.Forms.Form
         {
             SetMessageTextProcUP("ERROR:\nUnable to read Ringtone file");
             buttonOKX2.Enabled = true;
-            dalveMexUP.Visible = false;
-            dalveMexUP.StopAnimation();
+            progressAnimationUP.Visible = false;
+            progressAnimationUP.StopAnimation();
 
             return;
         }
@@ -1457,8 +1457,8 @@ public class Terms : System.Windows.Forms.Form
         {
             SetMessageTextProcUP("ERROR:\n" + ex.Message);
             buttonOKX2.Enabled = true;
-            dalveMexUP.Visible = false;
-            dalveMexUP.StopAnimation();
+            progressAnimationUP.Visible = false;
+            progressAnimationUP.StopAnimation();
         }
     }
 
@@ -1532,8 +1532,8 @@ public class Terms : System.Windows.Forms.Form
 
 		private void SetResultPIN(string Result)
 		{
-			dalveMexPIN.Visible = false;
-			dalveMexPIN.StopAnimation();
+			progressAnimationPIN.Visible = false;
+			progressAnimationPIN.StopAnimation();
 
 			if (Result == "#ERROR#")
 			{
@@ -1566,9 +1566,9 @@ public class Terms : System.Windows.Forms.Form
 
 		private void ExecuteWebServiceCallPIN()
 		{
-            dalveMexPIN.Visible = true;
-            dalveMexPIN.ResetAnimation();
-            dalveMexPIN.StartAnimation();
+            progressAnimationPIN.Visible = true;
+            progressAnimationPIN.ResetAnimation();
+            progressAnimationPIN.StartAnimation();
 
             AsyncCallback callback = new AsyncCallback(WSRegistrationDoneCallbackPIN);
             m_wsRR.BeginCreate_UserPurchase_WebSrvc(this.MobileNumber, this.TextPinCode, callback, m_wsRR);

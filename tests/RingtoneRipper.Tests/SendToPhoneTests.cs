@@ -166,7 +166,7 @@ namespace RingtoneRipper.Tests
 		[Fact]
 		public void TheSendingAnimationStopsWithItsWindow()
 		{
-			DalveMex animation = new DalveMex();
+			ProgressAnimation animation = new ProgressAnimation();
 			animation.StartAnimation();
 			animation.Dispose();
 			Assert.False(animation.AnimationRunning);

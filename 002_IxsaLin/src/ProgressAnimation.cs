@@ -7,11 +7,11 @@ using System.Security.Permissions;
 
 namespace IxsaLin
 {
-	[ToolboxBitmap(typeof(DalveMex), "DalveMex.bmp")]
-	[Designer(typeof(DalveMexDesigner))]
+	[ToolboxBitmap(typeof(ProgressAnimation), "ProgressAnimation.bmp")]
+	[Designer(typeof(ProgressAnimationDesigner))]
 	[DesignerCategory("Code")]
 
-	public class DalveMex :  Label
+	public class ProgressAnimation :  Label
 	{
 		public enum ItemShapeEnum{Square, Rectangele, Circle, Ellipse}
 
@@ -32,7 +32,7 @@ namespace IxsaLin
 		private System.ComponentModel.Container components = null;
 
 		#region Constructor
-		public DalveMex()
+		public ProgressAnimation()
 		{			
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
