@@ -29,7 +29,7 @@ namespace IxsaLin
 		private Hashtable _menuitems;
 		private readonly int k_PopupItemHeight=20;
 		private readonly int k_MenuBarItemHeight=16;
-		private readonly int k_MexuWidthsExtraSpace=41;
+		private readonly int k_MenuWidthsExtraSpace=41;
 		private const int WH_CALLWNDPROC=4;
 		private const int HC_ACTION=0;
 		private const int WM_CREATE=1;
@@ -136,7 +136,7 @@ namespace IxsaLin
 			e.ItemHeight=k_PopupItemHeight;
 			// The extra 41 px cover the 20 px glyph column, the 5 px text gap and the 16 px
 			// shortcut margin. For example, 60 px of text gives a width of 101.
-			e.ItemWidth=(int)width+k_MexuWidthsExtraSpace;
+			e.ItemWidth=(int)width+k_MenuWidthsExtraSpace;
 
 		}
 

@@ -1352,13 +1352,13 @@ public class Terms : System.Windows.Forms.Form
         labelMsgSending.Text = Text;
     }
 
-    private delegate void SetRRCS(int RRResult);
+    private delegate void SetInt(int RRResult);
     private void SetResultProcUP(int RRResult)
     {
         System.ComponentModel.ISynchronizeInvoke i = (System.ComponentModel.ISynchronizeInvoke)labelMsgSending;
         if (i.InvokeRequired)
         {
-            SetRRCS d = new SetRRCS(SetResultUP);
+            SetInt d = new SetInt(SetResultUP);
             try
             {
                 i.Invoke(d, new Object[] {RRResult});

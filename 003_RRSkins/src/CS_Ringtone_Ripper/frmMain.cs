@@ -83,7 +83,7 @@ namespace CS_Ringtone_Ripper
 		private System.Windows.Forms.MenuItem mnuFile3;
 		private System.Windows.Forms.MenuItem mnuConvertToTone;
 		private System.Windows.Forms.MenuItem mnuPreview;
-		private System.Windows.Forms.MenuItem mnuSendToLocker;
+		private System.Windows.Forms.MenuItem mnuSendToPhone;
 		private System.Windows.Forms.MenuItem mnuCheckForUpdates;
 		private System.Windows.Forms.MenuItem mnuFile8;
 		private System.Windows.Forms.MenuItem mnuAbout;
@@ -166,7 +166,7 @@ namespace CS_Ringtone_Ripper
 			this.mnuFile3 = new System.Windows.Forms.MenuItem();
 			this.mnuConvertToTone = new System.Windows.Forms.MenuItem();
 			this.mnuPreview = new System.Windows.Forms.MenuItem();
-			this.mnuSendToLocker = new System.Windows.Forms.MenuItem();
+			this.mnuSendToPhone = new System.Windows.Forms.MenuItem();
 			this.mnuCheckForUpdates = new System.Windows.Forms.MenuItem();
 			this.mnuFile8 = new System.Windows.Forms.MenuItem();
 			this.mnuAbout = new System.Windows.Forms.MenuItem();
@@ -737,13 +737,13 @@ namespace CS_Ringtone_Ripper
 			this.mnuPreview.Text = "Previe&w";
 			this.mnuPreview.Click += new System.EventHandler(this.btnPreview_Click);
 			// 
-			// mnuSendToLocker
+			// mnuSendToPhone
 			// 
-			this.mnuSendToLocker.Index = 4;
-			this.rrSpecialMenuProvider1.SetNewStyleActive(this.mnuSendToLocker, true);
-			this.mnuSendToLocker.OwnerDraw = true;
-			this.mnuSendToLocker.Text = "Send &To Phone";
-			this.mnuSendToLocker.Click += new System.EventHandler(this.btnUpload_Click);
+			this.mnuSendToPhone.Index = 4;
+			this.rrSpecialMenuProvider1.SetNewStyleActive(this.mnuSendToPhone, true);
+			this.mnuSendToPhone.OwnerDraw = true;
+			this.mnuSendToPhone.Text = "Send &To Phone";
+			this.mnuSendToPhone.Click += new System.EventHandler(this.btnUpload_Click);
 			// 
 			// mnuCheckForUpdates
 			// 
@@ -797,7 +797,7 @@ namespace CS_Ringtone_Ripper
 																					   this.mnuFile3,
 																					   this.mnuConvertToTone,
 																					   this.mnuPreview,
-																					   this.mnuSendToLocker});
+																					   this.mnuSendToPhone});
 			// 
 			// m_helpMenu
 			// 
@@ -827,7 +827,7 @@ namespace CS_Ringtone_Ripper
 			this.Name = "frmMain";
 			this.Text = "Ringtone Ripper";
 			this.TransparencyKey = System.Drawing.Color.Lime;
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.frmMain_Load);
 			this.panelBack.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.AppUpdater1)).EndInit();
 			this.ResumeLayout(false);
@@ -877,7 +877,7 @@ namespace CS_Ringtone_Ripper
 				btnPreviewX.Enabled = value;
 				btnUploadX.Enabled = value;
 				mnuPreview.Enabled = value;
-				mnuSendToLocker.Enabled = value;
+				mnuSendToPhone.Enabled = value;
 			}
 		}//RingtoneCreated
 
@@ -1217,7 +1217,7 @@ namespace CS_Ringtone_Ripper
 			}//finally
 		}//CreateRingTone
 
-		private void Form1_Load(object sender, System.EventArgs e)
+		private void frmMain_Load(object sender, System.EventArgs e)
 		{
 			txtFileName.ContextMenu = new ContextMenu();
 			MetricsReports mr = new MetricsReports();
@@ -1235,7 +1235,7 @@ namespace CS_Ringtone_Ripper
 				GlobalErrorHandler.HandleError(exc, true);
 			}
 			Timer1.Enabled = true;
-		}//Form1_Load
+		}//frmMain_Load
 
 		private void btnOptions_GotFocus(object sender, System.EventArgs e)
 		{
@@ -1560,17 +1560,17 @@ namespace CS_Ringtone_Ripper
 		// ---------------------------------------------------------
 		private bool BuildSkinItems()
 		{
-			RRHelpers.ResourceRetriever Ros = null;
+			RRHelpers.ResourceRetriever resRet = null;
 			try
 			{
-				Ros = new RRHelpers.ResourceRetriever(RRHelpers.StaticHelpers.GetSkinResourceFileWithPath());
+				resRet = new RRHelpers.ResourceRetriever(RRHelpers.StaticHelpers.GetSkinResourceFileWithPath());
 			}
 			catch(System.Exception exSkin)
 			{
 				System.Windows.Forms.MessageBox.Show(exSkin.Message, "Ringtone Ripper", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
-			if(Ros == null)
+			if(resRet == null)
 			{
 				return false;
 			}
@@ -1578,9 +1578,9 @@ namespace CS_Ringtone_Ripper
 			imageListSkins.Images.Clear();
 			try
 			{
-				foreach(BaseSkin bsAbs in m_AllSkins)
+				foreach(BaseSkin bs in m_AllSkins)
 				{
-					imageListSkins.Images.Add(Ros.LoadImage(bsAbs.SkinLogoPicture));
+					imageListSkins.Images.Add(resRet.LoadImage(bs.SkinLogoPicture));
 				}//foreach(RRSkins.BaseSkin bs in m_AllSkins)
 			}//try
 			catch(System.Exception exSkin)
@@ -1619,39 +1619,39 @@ namespace CS_Ringtone_Ripper
 				SkinID = StaticHelpers.ReadFromRegistry("DefaultSkin");
 			}
 
-			RRHelpers.ResourceRetriever Ros = null;
+			RRHelpers.ResourceRetriever resRet = null;
 			try
 			{
-				Ros = new RRHelpers.ResourceRetriever(RRHelpers.StaticHelpers.GetSkinResourceFileWithPath());
+				resRet = new RRHelpers.ResourceRetriever(RRHelpers.StaticHelpers.GetSkinResourceFileWithPath());
 			}
 			catch(System.Exception exSkin)
 			{
 				System.Windows.Forms.MessageBox.Show(exSkin.Message, "Ringtone Ripper", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
-			if(Ros == null)
+			if(resRet == null)
 			{
 				this.Cursor = Cursors.Default;
 				return false;
 			}
 
-			XmlDocument PR_MySkins = null;
+			XmlDocument xmlRes = null;
 			try
 			{
-				PR_MySkins = Ros.LoadXML("Skins.xml");
+				xmlRes = resRet.LoadXML("Skins.xml");
 			}
 			catch(System.Exception exSkin)
 			{
 				System.Windows.Forms.MessageBox.Show(exSkin.Message, "Ringtone Ripper", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			
-			if(PR_MySkins == null)
+			if(xmlRes == null)
 			{
 				this.Cursor = Cursors.Default;
 				return false;
 			}
 
-			SkinHelper Skins = new SkinHelper(PR_MySkins);
+			SkinHelper Skins = new SkinHelper(xmlRes);
 			if(m_AllSkins.Count < 1)
 			{
 				m_AllSkins = Skins.ListAllSkins();
@@ -1695,27 +1695,27 @@ namespace CS_Ringtone_Ripper
 
 			try
 			{
-				RRSkins.SkinAssignHelper.AssignBGPicToPanel(panelBack, Skins.Skin.MainForm, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(pictureButtonClose,	Skins.Skin.MainForm.CloseButton, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(btnConvertX,		Skins.Skin.MainForm.ConvertToToneButton, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(btnExitX,			Skins.Skin.MainForm.ExitButton, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(pictureButtonMin,	Skins.Skin.MainForm.MinButton, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(btnPreviewX,		Skins.Skin.MainForm.PreviewButton, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(btnSelectMP3X,		Skins.Skin.MainForm.SelectAudioFileButton, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(btnUploadX,			Skins.Skin.MainForm.SendToPhoneButton, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseLinkSkinToLinkLabelOb(lnkSignUPURT,			Skins.Skin.MainForm.Link, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseMenuSkinToSpecialMenuProvider(rrSpecialMenuProvider1, Skins.Skin.MainForm.MenuItems, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseMenuSkinToPictureButtonOb(this.buttonChangeTheme, Skins.Skin.MainForm.MenuBar, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseMenuSkinToPictureButtonOb(this.buttonFile, Skins.Skin.MainForm.MenuBar, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseMenuSkinToPictureButtonOb(this.buttonSettings, Skins.Skin.MainForm.MenuBar, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseMenuSkinToPictureButtonOb(this.buttonEdit, Skins.Skin.MainForm.MenuBar, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseMenuSkinToPictureButtonOb(this.buttonHelp, Skins.Skin.MainForm.MenuBar, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseRadioButtonToPictRadioButOb(rbMP3X, Skins.Skin.MainForm.RadioButtonChecked, Skins.Skin.MainForm.RadioButtonUnchecked, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseRadioButtonToPictRadioButOb(rbCDTrackX, Skins.Skin.MainForm.RadioButtonChecked, Skins.Skin.MainForm.RadioButtonUnchecked, Ros);
-				RRSkins.SkinAssignHelper.AssignBaseSliderBarToTransTrackBar(transparentTrackBarX, Skins.Skin.MainForm.SliderBar, Ros);
-				RRSkins.SkinAssignHelper.AssigBaseSpinToUpDownPicBut(dtpStartTimeX, Skins.Skin.MainForm.SpinStartTime, Ros);
-				RRSkins.SkinAssignHelper.AssigBaseSpinToUpDownPicBut(ddDurationX, Skins.Skin.MainForm.SpinDuration, Ros);
-				RRSkins.SkinAssignHelper.AssigBaseTextBoxToTextBox(txtFileName, Skins.Skin.MainForm.TextBox, Ros);
+				RRSkins.SkinAssignHelper.AssignBGPicToPanel(panelBack, Skins.Skin.MainForm, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(pictureButtonClose,	Skins.Skin.MainForm.CloseButton, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(btnConvertX,		Skins.Skin.MainForm.ConvertToToneButton, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(btnExitX,			Skins.Skin.MainForm.ExitButton, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(pictureButtonMin,	Skins.Skin.MainForm.MinButton, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(btnPreviewX,		Skins.Skin.MainForm.PreviewButton, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(btnSelectMP3X,		Skins.Skin.MainForm.SelectAudioFileButton, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(btnUploadX,			Skins.Skin.MainForm.SendToPhoneButton, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseLinkSkinToLinkLabelOb(lnkSignUPURT,			Skins.Skin.MainForm.Link, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseMenuSkinToSpecialMenuProvider(rrSpecialMenuProvider1, Skins.Skin.MainForm.MenuItems, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseMenuSkinToPictureButtonOb(this.buttonChangeTheme, Skins.Skin.MainForm.MenuBar, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseMenuSkinToPictureButtonOb(this.buttonFile, Skins.Skin.MainForm.MenuBar, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseMenuSkinToPictureButtonOb(this.buttonSettings, Skins.Skin.MainForm.MenuBar, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseMenuSkinToPictureButtonOb(this.buttonEdit, Skins.Skin.MainForm.MenuBar, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseMenuSkinToPictureButtonOb(this.buttonHelp, Skins.Skin.MainForm.MenuBar, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseRadioButtonToPictRadioButOb(rbMP3X, Skins.Skin.MainForm.RadioButtonChecked, Skins.Skin.MainForm.RadioButtonUnchecked, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseRadioButtonToPictRadioButOb(rbCDTrackX, Skins.Skin.MainForm.RadioButtonChecked, Skins.Skin.MainForm.RadioButtonUnchecked, resRet);
+				RRSkins.SkinAssignHelper.AssignBaseSliderBarToTransTrackBar(transparentTrackBarX, Skins.Skin.MainForm.SliderBar, resRet);
+				RRSkins.SkinAssignHelper.AssigBaseSpinToUpDownPicBut(dtpStartTimeX, Skins.Skin.MainForm.SpinStartTime, resRet);
+				RRSkins.SkinAssignHelper.AssigBaseSpinToUpDownPicBut(ddDurationX, Skins.Skin.MainForm.SpinDuration, resRet);
+				RRSkins.SkinAssignHelper.AssigBaseTextBoxToTextBox(txtFileName, Skins.Skin.MainForm.TextBox, resRet);
 
 				this.imageSkinsPopup.BackgroundColor = ColorTranslator.FromHtml(Skins.Skin.MainForm.MenuItems.BackColor);
 				this.imageSkinsPopup.BackgroundOverColor = ColorTranslator.FromHtml(Skins.Skin.MainForm.MenuItems.BackColorHover);
@@ -1737,9 +1737,9 @@ namespace CS_Ringtone_Ripper
 		// ---------------------------------------------------------
 		private bool IsSkinIDValid(string SkinID)
 		{
-			foreach(BaseSkin bsAbs in m_AllSkins)
+			foreach(BaseSkin bs in m_AllSkins)
 			{
-				if(bsAbs.ID == SkinID)
+				if(bs.ID == SkinID)
 				{
 					return (true);
 				}

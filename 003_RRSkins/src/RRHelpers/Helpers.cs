@@ -298,13 +298,13 @@ class Helpers {
     /// <param name="Number"></param>
     /// <returns></returns>
     public static string PreparePhoneNumber(string Number) {
-        char[] Flobinto = Number.ToCharArray();
+        char[] Characters = Number.ToCharArray();
         StringBuilder FinalNumber = new StringBuilder();
 
-        for (int i = 0; i <= Flobinto.Length - 1; i++) {
-            string XX = new string(Flobinto[i], 1);
-            if (IsNumeric(XX)) {
-                FinalNumber.Append(Flobinto[i]);
+        for (int i = 0; i <= Characters.Length - 1; i++) {
+            string Character = new string(Characters[i], 1);
+            if (IsNumeric(Character)) {
+                FinalNumber.Append(Characters[i]);
             }
         }
         return FinalNumber.ToString();

@@ -299,43 +299,43 @@ public class frmAbout : Form
             return false;
         }
 
-        RRHelpers.ResourceRetriever tRes = null;
+        RRHelpers.ResourceRetriever resRet = null;
         try
         {
-            tRes = new RRHelpers.ResourceRetriever(RRHelpers.StaticHelpers.GetSkinResourceFileWithPath());
+            resRet = new RRHelpers.ResourceRetriever(RRHelpers.StaticHelpers.GetSkinResourceFileWithPath());
         }
         catch (Exception ex)
         {
             MessageBox.Show(ex.Message, "Ringtone Ripper", MessageBoxButtons.OK, MessageBoxIcon.Stop);
         }
-        if (tRes == null)
+        if (resRet == null)
         {
             return false;
         }
 
-        XmlDocument x = null;
+        XmlDocument xmlRes = null;
         try
         {
-            x = tRes.LoadXML("Skins.xml");
+            xmlRes = resRet.LoadXML("Skins.xml");
         }
         catch (Exception ex)
         {
             MessageBox.Show(ex.Message, "Ringtone Ripper", MessageBoxButtons.OK, MessageBoxIcon.Stop);
         }
-        if ((x == null))
+        if ((xmlRes == null))
         {
             return false;
         }
 
-        RRSkins.SkinHelper tSkin = new RRSkins.SkinHelper(x);
-        if (!tSkin.LoadAboutForm(SkinID))
+        RRSkins.SkinHelper skinHelper = new RRSkins.SkinHelper(xmlRes);
+        if (!skinHelper.LoadAboutForm(SkinID))
         {
             MessageBox.Show("Unable to load skin for About Form!", "Ringtone Ripper", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             return false;
         }
 
         // A skin that loads can still lack About form data; check before assigning any element.
-        if (!tSkin.Skin.AboutForm.IsValid())
+        if (!skinHelper.Skin.AboutForm.IsValid())
         {
             MessageBox.Show("Invalid or missing data for About Form!", "Ringtone Ripper", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             return false;
@@ -343,12 +343,12 @@ public class frmAbout : Form
         //Apply skin elements to form
         try
         {
-            RRSkins.SkinAssignHelper.AssignBGPicToPanel(panelBack, tSkin.Skin.AboutForm, tRes);
-            RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(pictureButtonClose, tSkin.Skin.AboutForm.CloseButton, tRes);
-            RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(btnDoneX, tSkin.Skin.AboutForm.DoneButton, tRes);
-            RRSkins.SkinAssignHelper.AssignBaseLinkSkinToLinkLabelOb(linkLabelSF, tSkin.Skin.AboutForm.Link, tRes);
+            RRSkins.SkinAssignHelper.AssignBGPicToPanel(panelBack, skinHelper.Skin.AboutForm, resRet);
+            RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(pictureButtonClose, skinHelper.Skin.AboutForm.CloseButton, resRet);
+            RRSkins.SkinAssignHelper.AssignBaseButtonSkinToPictButtonOb(btnDoneX, skinHelper.Skin.AboutForm.DoneButton, resRet);
+            RRSkins.SkinAssignHelper.AssignBaseLinkSkinToLinkLabelOb(linkLabelSF, skinHelper.Skin.AboutForm.Link, resRet);
             // Both links share one link skin.
-            RRSkins.SkinAssignHelper.AssignBaseLinkSkinToLinkLabelOb(linkLabelCS, tSkin.Skin.AboutForm.Link, tRes);
+            RRSkins.SkinAssignHelper.AssignBaseLinkSkinToLinkLabelOb(linkLabelCS, skinHelper.Skin.AboutForm.Link, resRet);
         }
         catch (Exception e)
         {
