@@ -255,7 +255,7 @@ namespace IxsaLin
 			int nWidthOfGaps = (m_NumberOfItems - 1) * m_Gap;
 			// Integer division drops the remainder, so leftover pixels stay empty on the right.
 			// Example: width 100, 5 items, gap 2 gives (100 - 8) / 5 = 18 per box.
-			int nBoxWidth = (int) ((thisRect.Width - nWidthOfGaps) / m_NumberOfItems);			
+			int nBoxWidth = (thisRect.Width - nWidthOfGaps) / m_NumberOfItems;			
 			// One pixel less than the client height keeps the bottom edge of an outline drawn with
 			// DrawRectangle or DrawEllipse inside the control.
 			int nBoxHeight = thisRect.Height - 1;

@@ -41,7 +41,6 @@ internal class MP3Ripper
 
 					try {
 						try {
-							DateTime dStartTm = DateTime.Now;
 							FileStream fsTarget = null;
 							try {
 								Yeti.MMedia.Mp3.Mp3WriterConfig config = new Yeti.MMedia.Mp3.Mp3WriterConfig();
@@ -63,7 +62,6 @@ internal class MP3Ripper
 							}
 
 							if (cd.ReadTrack(SelectedTrack, new CdDataReadEventHandler(WriteWaveDataToMp3), Convert.ToUInt32(STartTime), Convert.ToUInt32(ToneLength), new CdReadProgressEventHandler(CdReadProgress)) > 0) {
-								DateTime.Now.Subtract(dStartTm);
 								mp3_Writer.Close();
 							}
 

@@ -1380,11 +1380,9 @@ public class Terms : System.Windows.Forms.Form
 
         progressAnimationUP.StopAnimation();
 
-        int RS = RRResult;
-
         DialogResult = DialogResult.Cancel;
 
-        if (RS > 0)
+        if (RRResult > 0)
         {
             SetMessageTextProcUP("An unknown error has occured while attempting to upload your ringtone.");
             if (MessageBoxX != null)
@@ -1471,9 +1469,8 @@ public class Terms : System.Windows.Forms.Form
 
             Result = rs.EndUploadFile(arResult);
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            string ErrMsg = ex.Message;
             Result = 1;
         }
 

@@ -50,7 +50,7 @@ public class UserSettings
 				else {
 					// GaldaVio wins over Planet Ringtone, and both old entries are deleted once it
 					// is copied.
-					tempstr = System.Convert.ToString(Interaction.GetSetting("GaldaVio", "Settings", "SetingsDisplayed", ""));
+					tempstr = Interaction.GetSetting("GaldaVio", "Settings", "SetingsDisplayed", "");
 					funReturn2 = System.Convert.ToBoolean(tempstr);
 					Interaction.SaveSetting("Ringtone Ripper", "Settings", "SetingsDisplayed", System.Convert.ToString(funReturn2));
 					if (Interaction.GetSetting("Planet Ringtone", "Settings", "SetingsDisplayed", "") != "") Interaction.DeleteSetting("Planet Ringtone", "Settings", "SetingsDisplayed");

@@ -1745,17 +1745,17 @@ namespace CS_Ringtone_Ripper
 				}
 			}
 
-			return false;;
+			return false;
 		}
 
 		private void OnTrackerValueChanged(object sender, System.EventArgs e)
 		{
-			dtpStartTimeX.CurrentValue = (float)transparentTrackBarX.Value;
+			dtpStartTimeX.CurrentValue = transparentTrackBarX.Value;
 		}
 
 		private void OnKnobValueChanged(object sender, System.EventArgs e)
 		{
-			ddDurationX.CurrentValue = (float)transparentTrackBarX.KnobValue;
+			ddDurationX.CurrentValue = transparentTrackBarX.KnobValue;
 		}
 
 		private void OnStartTimeValueChanged(object sender, System.EventArgs e)

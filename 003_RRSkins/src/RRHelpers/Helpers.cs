@@ -132,7 +132,6 @@ class Helpers {
 	                theClient.DownloadFile("http://www.toneconverter.example/webservices/rippersettings.xml", filePathName);
                     if(File.Exists(filePathName))
                     {
-                        bool Exists = File.Exists(SettingsFilePathName());
                         File.Delete(SettingsFilePathName());
                     }
 	                File.Move(filePathName, SettingsFilePathName());
@@ -165,7 +164,6 @@ class Helpers {
                     theClient.DownloadFile(URL, filePathName);
                     if (File.Exists(filePathName))
                     {
-                        bool Exists = File.Exists(DownloadedFileName(FileName));
                         File.Delete(DownloadedFileName(FileName));
                     }
                     File.Move(filePathName, DownloadedFileName(FileName));

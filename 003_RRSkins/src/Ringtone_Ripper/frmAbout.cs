@@ -54,7 +54,7 @@ public class frmAbout : Form
         //
         //lblName
         //
-        lblName.Font = new Font("Microsoft Sans Serif", 8.25f, (FontStyle)(FontStyle.Bold), GraphicsUnit.Point, System.Convert.ToByte(0));
+        lblName.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
         lblName.Location = new Point(20, 100);
         lblName.Name = "lblName";
         lblName.Size = new Size(182, 28);
@@ -63,7 +63,7 @@ public class frmAbout : Form
         //
         //lblVersion
         //
-        lblVersion.Font = new Font("Microsoft Sans Serif", 8.25f, (FontStyle)(FontStyle.Bold), GraphicsUnit.Point, System.Convert.ToByte(0));
+        lblVersion.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
         lblVersion.Location = new Point(251, 100);
         lblVersion.Name = "lblVersion";
         lblVersion.Size = new Size(59, 28);
@@ -94,7 +94,7 @@ public class frmAbout : Form
         //
         //linkLabelCS
         //
-        linkLabelCS.Font = new Font("Microsoft Sans Serif", 8.25f, (FontStyle)(FontStyle.Regular), GraphicsUnit.Point, System.Convert.ToByte(0));
+        linkLabelCS.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
         linkLabelCS.Location = new Point(51, 133);
         linkLabelCS.Name = "linkLabelCS";
         linkLabelCS.Size = new Size(28, 15);
@@ -106,7 +106,7 @@ public class frmAbout : Form
         //
         //label3
         //
-        label3.Font = new Font("Microsoft Sans Serif", 8.25f, (FontStyle)(FontStyle.Regular), GraphicsUnit.Point, System.Convert.ToByte(0));
+        label3.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
         label3.Location = new Point(20, 159);
         label3.Name = "label3";
         label3.Size = new Size(285, 27);
@@ -115,7 +115,7 @@ public class frmAbout : Form
         //
         //label2
         //
-        label2.Font = new Font("Microsoft Sans Serif", 8.25f, (FontStyle)(FontStyle.Bold), GraphicsUnit.Point, System.Convert.ToByte(0));
+        label2.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
         label2.Location = new Point(78, 134);
         label2.Name = "label2";
         label2.Size = new Size(121, 14);
@@ -124,7 +124,7 @@ public class frmAbout : Form
         //
         //label1
         //
-        label1.Font = new Font("Microsoft Sans Serif", 8.25f, (FontStyle)(FontStyle.Bold), GraphicsUnit.Point, System.Convert.ToByte(0));
+        label1.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
         label1.Location = new Point(20, 134);
         label1.Name = "label1";
         label1.Size = new Size(37, 14);
