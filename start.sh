@@ -4,9 +4,9 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 root=$(pwd)
-exe=003_RRSkins/bin/Debug/net48/RingtoneRipper.exe
+exe=RingtoneRipper/bin/Debug/net48/RingtoneRipper.exe
 server=stubs/RipperServer/bin/Debug/net48/RipperServer.exe
-if [ ! -f "$exe" ] || [ ! -f "$server" ] || [ -n "$(find 001_CommonInterfaces 002_IxsaLin 003_RRSkins stubs -newer "$exe" -type f -not -path '*/bin/*' -not -path '*/obj/*' | head -1)" ]; then
+if [ ! -f "$exe" ] || [ ! -f "$server" ] || [ -n "$(find Common_Interfaces IxsaLin RingtoneRipper stubs -newer "$exe" -type f -not -path '*/bin/*' -not -path '*/obj/*' | head -1)" ]; then
 	dotnet build
 fi
 port=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
